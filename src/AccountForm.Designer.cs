@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data.OleDb;
+using Calmelio_Ön_Muhasebe;
 
 public sealed class AccountForm : Form
 {

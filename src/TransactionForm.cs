@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.OleDb;
+using Calmelio_Ön_Muhasebe;
 
 public sealed class TransactionForm : Form
 {
@@ -426,6 +427,7 @@ public sealed class TransactionForm : Form
         this.numericTextBox1.TabIndex = 1;
         this.numericTextBox1.TextAlign = HorizontalAlignment.Right;
         this.numericTextBox1.TextChanged += new EventHandler(this.numericTextBox1_TextChanged);
+        this.numericTextBox1.Leave += new EventHandler(this.TutarBicimlendir);
         // 
         // TransactionForm
         // 
