@@ -1,0 +1,63 @@
+using System.Windows.Forms;
+using Xunit;
+
+public class ChequeTests
+{
+    private const string Firms =
+        "INSERT INTO \"Müşteriler\" (Adi) VALUES ('Yılmaz Ticaret'), ('Demir Gıda');" +
+        "INSERT INTO senetcek VALUES (2, 'Ziraat Bankası');" +
+        "INSERT INTO firma VALUES (1, 1000), (2, 500);";
+
+    /// <summary>Chooses the customer on the chooser's row, types the amount and saves.</summary>
+    private static void SaveNewCheque(string type, int row, string amount)
+    {
+        AccountForm form = new AccountForm(type, -1);
+        form.Show();
+        MainForm2 chooser = UI.Field<MainForm2>(form, "firmSelectionForm");
+        chooser.Show();
+        UI.Call(chooser, "customersGrid_CellDoubleClick", null, new DataGridViewCellEventArgs(0, row));
+        UI.Field<TextBox>(form, "amountTextBox").Text = amount;
+        UI.Answering(DialogResult.OK, () => UI.Click(form, "saveButton_Click"));
+    }
+
+    [Fact]
+    public void ReceivedChequeLowersAndGivenChequeRaisesTheFirmTotal()
+    {
+        using (RunFolder folder = new RunFolder(Firms))
+        {
+            SaveNewCheque("ALINAN", 1, "200");
+            SaveNewCheque("VERILEN", 0, "50");
+            Assert.Equal(new[] { "1050", "300" }, folder.Query("SELECT toplam FROM firma ORDER BY firmano"));
+            Assert.Equal(new[] { "2|Ziraat Bankası|ALINAN|200.0", "1||VERILEN|50.0" },
+                folder.Query("SELECT merchantnumber || '|' || ifnull(banko, '') || '|' || tur || '|' || tutar FROM senedodeme ORDER BY numara"));
+        }
+    }
+
+    [Fact]
+    public void AmountThatIsNotANumberSavesNothing()
+    {
+        using (RunFolder folder = new RunFolder(Firms))
+        {
+            AccountForm form = new AccountForm("ALINAN", -1);
+            form.Show();
+            UI.Field<TextBox>(form, "amountTextBox").Text = "abc";
+            Assert.Equal(new[] { "Lütfen geçerli bir tutar giriniz" }, UI.Answering(DialogResult.OK, () => UI.Click(form, "saveButton_Click")));
+            Assert.Empty(folder.Query("SELECT * FROM cekodeme"));
+        }
+    }
+
+    [Fact]
+    public void ExistingChequeLoads()
+    {
+        using (new RunFolder(Firms + "INSERT INTO senedodeme (merchantnumber, banko, tur, tutar, numara, kayittarihi) VALUES (2, 'Ziraat Bankası', 'ALINAN', 200, 7, 'ilk ödeme');"))
+        {
+            AccountForm form = new AccountForm("ALINAN", 7);
+            form.Show();
+            Assert.Equal("ALINAN SEÇİMİ", form.Text);
+            Assert.Equal("2", UI.Field<TextBox>(form, "accountCodeTextBox").Text);
+            Assert.Equal("200", UI.Field<TextBox>(form, "amountTextBox").Text);
+            Assert.Equal("ilk ödeme", UI.Field<TextBox>(form, "descriptionTextBox").Text);
+            Assert.False(UI.Field<Button>(form, "selectButton").Enabled);
+        }
+    }
+}
