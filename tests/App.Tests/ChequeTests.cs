@@ -23,41 +23,50 @@ public class ChequeTests
     [Fact]
     public void ReceivedChequeLowersAndGivenChequeRaisesTheFirmTotal()
     {
-        using (RunFolder folder = new RunFolder(Firms))
+        UI.Run(() =>
         {
-            SaveNewCheque("ALINAN", 1, "200");
-            SaveNewCheque("VERILEN", 0, "50");
-            Assert.Equal(new[] { "1050", "300" }, folder.Query("SELECT toplam FROM firma ORDER BY firmano"));
-            Assert.Equal(new[] { "2|Ziraat Bankası|ALINAN|200.0", "1||VERILEN|50.0" },
-                folder.Query("SELECT merchantnumber || '|' || ifnull(banko, '') || '|' || tur || '|' || tutar FROM senedodeme ORDER BY numara"));
-        }
+            using (RunFolder folder = new RunFolder(Firms))
+            {
+                SaveNewCheque("ALINAN", 1, "200");
+                SaveNewCheque("VERILEN", 0, "50");
+                Assert.Equal(new[] { "1050", "300" }, folder.Query("SELECT toplam FROM firma ORDER BY firmano"));
+                Assert.Equal(new[] { "2|Ziraat Bankası|ALINAN|200.0", "1||VERILEN|50.0" },
+                    folder.Query("SELECT merchantnumber || '|' || ifnull(banko, '') || '|' || tur || '|' || tutar FROM senedodeme ORDER BY numara"));
+            }
+        });
     }
 
     [Fact]
     public void AmountThatIsNotANumberSavesNothing()
     {
-        using (RunFolder folder = new RunFolder(Firms))
+        UI.Run(() =>
         {
-            AccountForm form = new AccountForm("ALINAN", -1);
-            form.Show();
-            UI.Field<TextBox>(form, "amountTextBox").Text = "abc";
-            Assert.Equal(new[] { "Lütfen geçerli bir tutar giriniz" }, UI.Answering(DialogResult.OK, () => UI.Click(form, "saveButton_Click")));
-            Assert.Empty(folder.Query("SELECT * FROM cekodeme"));
-        }
+            using (RunFolder folder = new RunFolder(Firms))
+            {
+                AccountForm form = new AccountForm("ALINAN", -1);
+                form.Show();
+                UI.Field<TextBox>(form, "amountTextBox").Text = "abc";
+                Assert.Equal(new[] { "Lütfen geçerli bir tutar giriniz" }, UI.Answering(DialogResult.OK, () => UI.Click(form, "saveButton_Click")));
+                Assert.Empty(folder.Query("SELECT * FROM cekodeme"));
+            }
+        });
     }
 
     [Fact]
     public void ExistingChequeLoads()
     {
-        using (new RunFolder(Firms + "INSERT INTO senedodeme (merchantnumber, banko, tur, tutar, numara, kayittarihi) VALUES (2, 'Ziraat Bankası', 'ALINAN', 200, 7, 'ilk ödeme');"))
+        UI.Run(() =>
         {
-            AccountForm form = new AccountForm("ALINAN", 7);
-            form.Show();
-            Assert.Equal("ALINAN SEÇİMİ", form.Text);
-            Assert.Equal("2", UI.Field<TextBox>(form, "accountCodeTextBox").Text);
-            Assert.Equal("200", UI.Field<TextBox>(form, "amountTextBox").Text);
-            Assert.Equal("ilk ödeme", UI.Field<TextBox>(form, "descriptionTextBox").Text);
-            Assert.False(UI.Field<Button>(form, "selectButton").Enabled);
-        }
+            using (new RunFolder(Firms + "INSERT INTO senedodeme (merchantnumber, banko, tur, tutar, numara, kayittarihi) VALUES (2, 'Ziraat Bankası', 'ALINAN', 200, 7, 'ilk ödeme');"))
+            {
+                AccountForm form = new AccountForm("ALINAN", 7);
+                form.Show();
+                Assert.Equal("ALINAN SEÇİMİ", form.Text);
+                Assert.Equal("2", UI.Field<TextBox>(form, "accountCodeTextBox").Text);
+                Assert.Equal("200", UI.Field<TextBox>(form, "amountTextBox").Text);
+                Assert.Equal("ilk ödeme", UI.Field<TextBox>(form, "descriptionTextBox").Text);
+                Assert.False(UI.Field<Button>(form, "selectButton").Enabled);
+            }
+        });
     }
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -70,6 +73,34 @@ public sealed class RunFolder : IDisposable
 
 public static class UI
 {
+    private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+    static UI()
+    {
+        Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
+        thread.IsBackground = true;
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+    }
+
+    /// <summary>Runs a test's body on the one thread that owns every window of the tests.</summary>
+    public static void Run(Action body)
+    {
+        Exception error = null;
+        using (ManualResetEventSlim done = new ManualResetEventSlim())
+        {
+            work.Add(() =>
+            {
+                try { body(); }
+                catch (Exception e) { error = e; }
+                finally { done.Set(); }
+            });
+            done.Wait();
+        }
+        if (error != null)
+            ExceptionDispatchInfo.Capture(error).Throw();
+    }
+
     public static T Field<T>(object target, string name)
     {
         return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
@@ -100,7 +131,7 @@ public static class UI
     public static List<string> Answering(DialogResult answer, Action action)
     {
         List<string> texts = new List<string>();
-        Timer timer = new Timer { Interval = 100 };
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
         timer.Tick += delegate
         {
             foreach (Form form in Application.OpenForms)

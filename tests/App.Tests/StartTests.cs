@@ -9,11 +9,13 @@ public class StartTests
     private static bool RunProgram(Action<MainForm> act)
     {
         bool visible = false;
-        Timer timer = new Timer { Interval = 500 };
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 500 };
         timer.Tick += delegate
         {
             timer.Stop();
-            MainForm login = (MainForm)Application.OpenForms[0];
+            MainForm login = null;
+            foreach (Form form in Application.OpenForms)
+                login = form as MainForm ?? login;
             visible = login.Visible;
             act(login);
         };
@@ -26,27 +28,33 @@ public class StartTests
     [Fact]
     public void LoginWindowOpensDespiteItsHiddenFileName()
     {
-        using (new RunFolder())
+        UI.Run(() =>
         {
-            MainForm shown = null;
-            Assert.True(RunProgram(login => { shown = login; login.Close(); }));
-            Assert.True(shown.IsDisposed);
-        }
+            using (new RunFolder())
+            {
+                MainForm shown = null;
+                Assert.True(RunProgram(login => { shown = login; login.Close(); }));
+                Assert.True(shown.IsDisposed);
+            }
+        });
     }
 
     [Fact]
     public void TrayExitItemEndsTheProgram()
     {
-        using (new RunFolder())
+        UI.Run(() =>
         {
-            bool closedByExit = false;
-            RunProgram(login =>
+            using (new RunFolder())
             {
-                UI.Field<ToolStripMenuItem>(login, "exitMenuItem").PerformClick();
-                closedByExit = Application.OpenForms.Count == 0;
-                login.Close();
-            });
-            Assert.True(closedByExit);
-        }
+                bool closedByExit = false;
+                RunProgram(login =>
+                {
+                    UI.Field<ToolStripMenuItem>(login, "exitMenuItem").PerformClick();
+                    closedByExit = Application.OpenForms.Count == 0;
+                    login.Close();
+                });
+                Assert.True(closedByExit);
+            }
+        });
     }
 }
