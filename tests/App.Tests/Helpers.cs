@@ -125,6 +125,19 @@ public static class UI
     }
 
     /// <summary>
+    /// Handles what is queued: Mono posts a quit when a closed window is gone, and left queued it
+    /// would end the next modal loop at once.
+    /// </summary>
+    private static void Drain()
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            Thread.Sleep(20);
+            Application.DoEvents();
+        }
+    }
+
+    /// <summary>
     /// Runs the action while answering every message box that it opens with the given result;
     /// returns the texts of those boxes.
     /// </summary>
@@ -145,6 +158,7 @@ public static class UI
                 }
             }
         };
+        Drain();
         timer.Start();
         try
         {
@@ -153,6 +167,7 @@ public static class UI
         finally
         {
             timer.Dispose();
+            Drain();
         }
         return texts;
     }
