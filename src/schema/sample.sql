@@ -12,7 +12,7 @@ INSERT INTO TblCari (CAR_HesapNo, CAR_Unvan, CAR_Telefon, CAR_Birim, CAR_Nitelik
   VALUES ('120.01', 'Yılmaz Ticaret', '0312 111 22 33', 'Merkez', 'Alıcı', '', 750, 750, 0, 'Açık', '2026-12-01'),
          ('320.01', 'Demir Gıda', '0216 444 55 66', 'Şube', 'Satıcı', '', 1200, 1200, 0, 'Açık', '2026-12-05');
 INSERT INTO Fatura (faturaTur, faturaTarih, faturaBirim, faturaMiktar, faturaFiyat)
-  VALUES ('SATIŞ', '2026-12-01 00:00:00', 'Adet', 2, 50), ('TAHSİLAT', '2026-12-03 00:00:00', 'Adet', 1, 30);
+  VALUES ('SATIŞ', date('now') || ' 00:00:00', 'Adet', 2, 50), ('TAHSİLAT', date('now') || ' 00:00:00', 'Adet', 1, 30);
 INSERT INTO tblAlisFaturaKaydi VALUES (1, 35), (2, 20);
 INSERT INTO BilgiAyar VALUES ('Türe göre faturalar', 'Fatura türü', '', '', '');
 INSERT INTO Sorgular VALUES ('Türe göre faturalar', 'SELECT * FROM Fatura WHERE faturaTur = İKoyUcret1İ');

@@ -6,14 +6,6 @@ public class AccountCardTests
     private const string Account =
         "INSERT INTO TblCari (CAR_HesapNo, CAR_Unvan, CAR_Birim, CAR_Bakiye, CAR_Borc, CAR_Alacak) VALUES ('120.01', 'Yılmaz Ticaret', 'Merkez', 750, 750, 0);";
 
-    private static T Opened<T>() where T : Form
-    {
-        T found = null;
-        foreach (Form form in Application.OpenForms)
-            found = form as T ?? found;
-        return found;
-    }
-
     [Fact]
     public void CardAddsANewAccountAndEditsAnExistingOne()
     {
@@ -34,7 +26,7 @@ public class AccountCardTests
                 search.Show();
                 UI.Click(search, "ActiveAccountsButton_Click");
                 UI.Click(search, "EditMenuItem_Click");
-                card = Opened<RecordForm2>();
+                card = UI.Opened<RecordForm2>();
                 fields = UI.Field<TextBox[]>(card, "fieldTextBoxes");
                 Assert.Equal("Yılmaz Ticaret", fields[1].Text);
                 fields[2].Text = "0312 111 22 33";
@@ -73,7 +65,7 @@ public class AccountCardTests
                 search.Show();
                 UI.Click(search, "ActiveAccountsButton_Click");
                 UI.Click(search, "QuickPaymentMenuItem_Click");
-                DetailsForm details = Opened<DetailsForm>();
+                DetailsForm details = UI.Opened<DetailsForm>();
                 Assert.Equal("Yılmaz Ticaret", UI.Field<Label>(details, "titleLabel").Text);
                 UI.Field<TextBox>(details, "amountTextBox").Text = "200";
                 UI.Click(details, "paymentButton_Click");

@@ -118,6 +118,15 @@ public static class UI
         }
     }
 
+    /// <summary>The last opened window of the type.</summary>
+    public static T Opened<T>() where T : Form
+    {
+        T found = null;
+        foreach (Form form in Application.OpenForms)
+            found = form as T ?? found;
+        return found;
+    }
+
     /// <summary>Runs a handler with (null, EventArgs.Empty).</summary>
     public static void Click(object target, string handler)
     {

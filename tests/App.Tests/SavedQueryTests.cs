@@ -8,14 +8,6 @@ public class SavedQueryTests
         "INSERT INTO BilgiAyar VALUES ('Türe göre', 'Fatura türü', 'En az miktar', '', '');" +
         "INSERT INTO Sorgular VALUES ('Türe göre', 'SELECT faturaNo FROM Fatura WHERE faturaTur = İKoyUcret1İ AND faturaMiktar >= KoyUcret2');";
 
-    private static T Opened<T>() where T : Form
-    {
-        T found = null;
-        foreach (Form form in Application.OpenForms)
-            found = form as T ?? found;
-        return found;
-    }
-
     [Fact]
     public void RunsASavedQueryWithItsValuesOrTypedSqlAndShowsAnError()
     {
@@ -61,13 +53,13 @@ public class SavedQueryTests
                 form.Show();
                 UI.Click(form, "button2_Click");
                 Assert.True(form.IsDisposed);
-                NoteForm note = Opened<NoteForm>();
+                NoteForm note = UI.Opened<NoteForm>();
                 UI.Field<TextBox>(note, "nameTextBox").Text = "Ödemeler";
                 UI.Field<TextBox>(note, "queryTextBox").Text = "SELECT faturaNo FROM Fatura WHERE faturaTur = 'KoyUcret1'";
                 UI.Field<TextBox[]>(note, "captionTextBoxes")[0].Text = "Tür";
                 UI.Click(note, "saveButton_Click");
 
-                form = Opened<DataQueryForm>();
+                form = UI.Opened<DataQueryForm>();
                 UI.Field<ComboBox>(form, "comboBox1").Text = "Ödemeler";
                 Assert.Equal("Tür", UI.Field<Label>(form, "iL").Text);
                 UI.Field<TextBox>(form, "aciTarih").Text = "ÖDEME";

@@ -52,9 +52,7 @@ public class VoucherTests
             {
                 RecordsForm2 form = Filtered("ALIŞLAR");
                 UI.Click(form, "SelectButton_Click");
-                EntryForm entry = null;
-                foreach (Form open in Application.OpenForms)
-                    entry = open as EntryForm ?? entry;
+                EntryForm entry = UI.Opened<EntryForm>();
                 Assert.Contains("Mal alışı", UI.Field<Label>(entry, "headerLabel").Text);
                 DataGridView lines = UI.Field<DataGridView>(entry, "linesGrid");
                 Assert.Equal(2, lines.RowCount);
