@@ -124,57 +124,64 @@ catch
 if (this.amountValid)
 {
 	this.connectionSource.Connection.Open();
-	this.command.CommandText = "select toplam from firma where firmano=? ";
-	this.SetParameters(this.accountCodeTextBox.Text);
-	this.previousTotal = Convert.ToDouble(this.command.ExecuteScalar());
-	if (this.recordNumber != -1)
+	try
 	{
-		this.command.CommandText = "update cekodeme set tutar=?,bankaadi=?,odemetarihi=?,cekno=?,subeno=?,kayittarihi=? where numara=? ";
-		this.SetParameters(this.amountTextBox.Text, this.bankNameTextBox.Text, this.paymentDatePicker.Text, this.chequeNumberTextBox.Text, this.branchTextBox.Text, this.descriptionTextBox.Text, this.recordNumber);
-		this.command.ExecuteNonQuery();
-		if (this.paymentType == "ALINAN")
+		this.command.CommandText = "select toplam from firma where firmano=? ";
+		this.SetParameters(this.accountCodeTextBox.Text);
+		this.previousTotal = Convert.ToDouble(this.command.ExecuteScalar());
+		if (this.recordNumber != -1)
 		{
-			this.newTotal = this.previousTotal - this.amount + this.oldAmount;
+			this.command.CommandText = "update cekodeme set tutar=?,bankaadi=?,odemetarihi=?,cekno=?,subeno=?,kayittarihi=? where numara=? ";
+			this.SetParameters(this.amountTextBox.Text, this.bankNameTextBox.Text, this.paymentDatePicker.Text, this.chequeNumberTextBox.Text, this.branchTextBox.Text, this.descriptionTextBox.Text, this.recordNumber);
+			this.command.ExecuteNonQuery();
+			if (this.paymentType == "ALINAN")
+			{
+				this.newTotal = this.previousTotal - this.amount + this.oldAmount;
+			}
+			if (this.paymentType == "VERILEN")
+			{
+				this.newTotal = this.previousTotal + this.amount - this.oldAmount;
+			}
+			this.command.CommandText = "update senedodeme set tutar=?,odemetarihi=?,kayittarihi=? where numara=? ";
+			this.SetParameters(this.amountTextBox.Text, this.todayDatePicker.Text, this.descriptionTextBox.Text, this.recordNumber);
+			this.command.ExecuteNonQuery();
+			this.command.CommandText = "update firma set toplam=? where firmano=? ";
+			this.SetParameters(this.newTotal, this.accountCodeTextBox.Text);
+			this.command.ExecuteNonQuery();
+			MessageBox.Show("Kayıt Başarılı", "Çek ödeme", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
-		if (this.paymentType == "VERILEN")
+		if (this.recordNumber == -1)
 		{
-			this.newTotal = this.previousTotal + this.amount - this.oldAmount;
+			this.command.CommandText = "insert into cekodeme(merchantnumber,banko,subeno,tutar,cekno,bankaadi,odemetarihi,tur,kayittarihi) values(?,?,?,?,?,?,?,?,?)";
+			this.SetParameters(this.firmNumber, this.bankTextBox.Text, this.branchTextBox.Text, this.amount, this.chequeNumberTextBox.Text, this.bankNameTextBox.Text, this.paymentDatePicker.Text, this.paymentType, this.descriptionTextBox.Text);
+			this.command.ExecuteNonQuery();
+			if (this.paymentType == "ALINAN")
+			{
+				this.newTotal = this.previousTotal - this.amount;
+			}
+			if (this.paymentType == "VERILEN")
+			{
+				this.newTotal = this.previousTotal + this.amount;
+			}
+			this.command.CommandText = "select max(numara) from cekodeme ";
+			this.command.Parameters.Clear();
+			object maxNumber = this.command.ExecuteScalar();
+			this.recordNumber = Convert.ToInt32(maxNumber);
+			this.command.CommandText = "insert into senedodeme(merchantnumber,banko,tur,tutar,odemetarihi,numara,kayittarihi) values(?,?,?,?,?,?,?)";
+			this.SetParameters(this.firmNumber, this.bankTextBox.Text, this.paymentType, Convert.ToDouble(this.amountTextBox.Text), this.todayDatePicker.Value.ToShortDateString(), this.recordNumber, this.descriptionTextBox.Text);
+			this.command.ExecuteNonQuery();
+			this.command.CommandText = "update firma set toplam=? where firmano=? ";
+			this.SetParameters(this.newTotal, this.firmNumber);
+			this.command.ExecuteNonQuery();
+			MessageBox.Show(this.paymentType + " çek ödeme kaydedildi", "Çek ödeme", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			this.selectButton.Enabled = false;
 		}
-		this.command.CommandText = "update senedodeme set tutar=?,odemetarihi=?,kayittarihi=? where numara=? ";
-		this.SetParameters(this.amountTextBox.Text, this.todayDatePicker.Text, this.descriptionTextBox.Text, this.recordNumber);
-		this.command.ExecuteNonQuery();
-		this.command.CommandText = "update firma set toplam=? where firmano=? ";
-		this.SetParameters(this.newTotal, this.accountCodeTextBox.Text);
-		this.command.ExecuteNonQuery();
-		MessageBox.Show("Kayıt Başarılı", "Çek ödeme", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+		this.oldAmount = this.amount;
 	}
-	if (this.recordNumber == -1)
+	finally
 	{
-		this.command.CommandText = "insert into cekodeme(merchantnumber,banko,subeno,tutar,cekno,bankaadi,odemetarihi,tur,kayittarihi) values(?,?,?,?,?,?,?,?,?)";
-		this.SetParameters(this.firmNumber, this.bankTextBox.Text, this.branchTextBox.Text, this.amount, this.chequeNumberTextBox.Text, this.bankNameTextBox.Text, this.paymentDatePicker.Text, this.paymentType, this.descriptionTextBox.Text);
-		this.command.ExecuteNonQuery();
-		if (this.paymentType == "ALINAN")
-		{
-			this.newTotal = this.previousTotal - this.amount;
-		}
-		if (this.paymentType == "VERILEN")
-		{
-			this.newTotal = this.previousTotal + this.amount;
-		}
-		this.command.CommandText = "select max(numara) from cekodeme ";
-		this.command.Parameters.Clear();
-		object maxNumber = this.command.ExecuteScalar();
-		this.recordNumber = Convert.ToInt32(maxNumber);
-		this.command.CommandText = "insert into senedodeme(merchantnumber,banko,tur,tutar,odemetarihi,numara,kayittarihi) values(?,?,?,?,?,?,?)";
-		this.SetParameters(this.firmNumber, this.bankTextBox.Text, this.paymentType, Convert.ToDouble(this.amountTextBox.Text), this.todayDatePicker.Value.ToShortDateString(), this.recordNumber, this.descriptionTextBox.Text);
-		this.command.ExecuteNonQuery();
-		this.command.CommandText = "update firma set toplam=? where firmano=? ";
-		this.SetParameters(this.newTotal, this.firmNumber);
-		this.command.ExecuteNonQuery();
-		MessageBox.Show(this.paymentType + " çek ödeme kaydedildi", "Çek ödeme", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-		this.selectButton.Enabled = false;
+		this.connectionSource.Connection.Close();
 	}
-	this.connectionSource.Connection.Close();
 }
 }
 
@@ -188,18 +195,18 @@ if (this.recordNumber != -1)
 	this.Text += " SEÇİMİ";
 	this.connectionSource.Connection.Open();
 	this.command.Connection = this.connectionSource.Connection;
-	this.command.CommandText = "select *from senedodeme where numara=? ";
+	this.command.CommandText = "select *from cekodeme where numara=? ";
 	this.SetParameters(this.recordNumber);
 	OleDbDataReader oleDbDataReader = this.command.ExecuteReader();
 	while (oleDbDataReader.Read())
 	{
 		this.accountCodeTextBox.Text = oleDbDataReader["merchantnumber"].ToString();
 		this.bankTextBox.Text = oleDbDataReader["banko"].ToString();
-		this.branchTextBox.Text = oleDbDataReader["cekno"].ToString();
+		this.branchTextBox.Text = oleDbDataReader["subeno"].ToString();
 		this.amountTextBox.Text = oleDbDataReader["tutar"].ToString();
-		this.bankNameTextBox.Text = oleDbDataReader["odemetarihi"].ToString();
-		this.paymentDatePicker.Text = oleDbDataReader["odememiktari"].ToString();
-		this.chequeNumberTextBox.Text = oleDbDataReader["numara"].ToString();
+		this.bankNameTextBox.Text = oleDbDataReader["bankaadi"].ToString();
+		this.paymentDatePicker.Text = oleDbDataReader["odemetarihi"].ToString();
+		this.chequeNumberTextBox.Text = oleDbDataReader["cekno"].ToString();
 		this.descriptionTextBox.Text = oleDbDataReader["kayittarihi"].ToString();
 	}
 	this.oldAmount = double.Parse(this.amountTextBox.Text);
@@ -214,6 +221,7 @@ private void newButton_Click(object sender, EventArgs e)
 this.chequeNumberTextBox.Text = string.Empty;
 this.bankTextBox.Text = string.Empty;
 this.accountCodeTextBox.Text = string.Empty;
+this.firmNumber = 0;
 this.branchTextBox.Text = string.Empty;
 this.bankNameTextBox.Text = string.Empty;
 this.amountTextBox.Text = string.Empty;

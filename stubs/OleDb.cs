@@ -35,6 +35,8 @@ namespace System.Data.OleDb
 
         public void Open()
         {
+            if (State == ConnectionState.Open)
+                throw new InvalidOperationException("Bağlantı kapatılmadı; bağlantı zaten açık.");
             string file = null;
             foreach (string part in (ConnectionString ?? string.Empty).Split(';'))
             {
