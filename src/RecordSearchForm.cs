@@ -436,13 +436,13 @@ public sealed class RecordSearchForm : Form
             {
                 int x = resultsGrid.CurrentRow.Index - 1;
                 
-                // Enter reads the row above the current one, by column name; Enter in a
-                // DataGridView has usually moved the current row down one before KeyPress fires.
-                // On the first row x is -1 and the index throws, which the catch shows as a
-                // message.
-                SelectedName = resultsGrid.Rows[x].Cells["MalzAdi"].Value.ToString();
-                SelectedCode = resultsGrid.Rows[x].Cells["MalzKodu"].Value.ToString();
-                SelectedCategory = resultsGrid.Rows[x].Cells["MalzAlisFiyati"].Value.ToString();
+                // Enter reads the row above the current one, from the same cells as a double click;
+                // Enter in a DataGridView has usually moved the current row down one before
+                // KeyPress fires. On the first row x is -1 and the index throws, which the catch
+                // shows as a message.
+                SelectedName = resultsGrid.Rows[x].Cells[1].Value.ToString();
+                SelectedCode = resultsGrid.Rows[x].Cells[0].Value.ToString();
+                SelectedCategory = resultsGrid.Rows[x].Cells[3].Value.ToString();
                 rowSelected(SelectedCode, SelectedName, SelectedCategory);
                 this.Close();
             }
@@ -456,7 +456,9 @@ public sealed class RecordSearchForm : Form
 
     private void EditMenuItem_Click(object sender, EventArgs e)
     {
-        // Cell 11 holds the record number; a null or non-numeric value throws here.
+        if (resultsGrid.CurrentRow == null)
+            return;
+        // Cell 11 holds the record number.
         int mno = Convert.ToInt32(resultsGrid.CurrentRow.Cells[11].Value);
         RecordForm2 aru = new RecordForm2(mno);
         aru.Show();
@@ -464,14 +466,15 @@ public sealed class RecordSearchForm : Form
 
     private void DeleteMenuItem_Click(object sender, EventArgs e)
     {
-        // Cell 1 is the title, so the delete matches by title and removes every account sharing
-        // that title.
+        if (resultsGrid.CurrentRow == null)
+            return;
+        // The message names the title in cell 1; the delete matches the record number in cell 11.
         SelectedCode = resultsGrid.CurrentRow.Cells[1].Value.ToString();
         if (System.Windows.Forms.MessageBox.Show(SelectedCode + " Kaydını Silmek Üzeresiniz, Emin misiniz?", "UYARI !!", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
         {
-            string q = "DELETE * FROM TblCari WHERE CAR_Unvan = ?";
+            string q = "DELETE * FROM TblCari WHERE CAR_ID = ?";
             OleDbCommand flani = new OleDbCommand(q, mainForm.Connection);
-            flani.Parameters.AddWithValue("@unvan", SelectedCode);
+            flani.Parameters.AddWithValue("@id", resultsGrid.CurrentRow.Cells[11].Value);
             if (mainForm.Connection.State == ConnectionState.Closed)
                 mainForm.Connection.Open();
             flani.ExecuteNonQuery();
@@ -483,6 +486,8 @@ public sealed class RecordSearchForm : Form
 
     private void QuickPaymentMenuItem_Click(object sender, EventArgs e)
     {
+        if (resultsGrid.CurrentRow == null)
+            return;
         int mno = Convert.ToInt32(resultsGrid.CurrentRow.Cells[11].Value);
         DetailsForm bir = new DetailsForm(mno);
         bir.Show();
@@ -513,7 +518,7 @@ public sealed class RecordSearchForm : Form
         System.Drawing.Font tahomabold = new System.Drawing.Font("Times New Roman", 8, System.Drawing.FontStyle.Bold);
         System.Drawing.Font tahomabold1 = new System.Drawing.Font("Times New Roman", 10, System.Drawing.FontStyle.Bold);
         System.Drawing.Brush brush = System.Drawing.Brushes.Black;
-        int pageHeight = e.PageBounds.Size.Height;
+        int pageHeight = e.MarginBounds.Bottom;
         this.printPosition.X = 30;
         this.printPosition.Y = 30;
         e.Graphics.DrawString("Hesap No", tahomabold1, brush, this.printPosition);
@@ -544,17 +549,17 @@ public sealed class RecordSearchForm : Form
             e.Graphics.DrawString(resultsGrid.Rows[this.printRowIndex].Cells[2].Value.ToString(),
             this.printFont, brush, this.printPosition);
             this.printPosition.X = this.printPosition.X + 70;
-            // The fourth printed column takes cell 6 (the balance column in search results) while
-            // its header reads "Birim".
-            e.Graphics.DrawString(resultsGrid.Rows[this.printRowIndex].Cells[6].FormattedValue.ToString(),
+            e.Graphics.DrawString(resultsGrid.Rows[this.printRowIndex].Cells[3].FormattedValue.ToString(),
             this.printFont, brush, this.printPosition);
             this.printPosition.Y = this.printPosition.Y + 25;
             this.printPosition.X = 30;
             this.printRowIndex = this.printRowIndex + 1;
         }
-        // A new page is asked for only when the loop stopped because Y reached the page height,
-        // not because the rows ran out.
-        e.HasMorePages = this.printPosition.Y < pageHeight ? false : true;
+        // A new page is asked for only while rows are left.
+        e.HasMorePages = this.printRowIndex < resultsGrid.RowCount;
+        tahoma.Dispose();
+        tahomabold.Dispose();
+        tahomabold1.Dispose();
     }
 
 

@@ -56,15 +56,18 @@ public class AccountSearchTests
     {
         UI.Run(() =>
         {
-            using (RunFolder folder = new RunFolder(Accounts))
+            using (RunFolder folder = new RunFolder(Accounts + "INSERT INTO TblCari (CAR_HesapNo, CAR_Unvan) VALUES ('120.03', 'Kaya Ltd');"))
             {
                 RecordSearchForm form = new RecordSearchForm();
                 form.Show();
+                // The menu on the empty grid of a new search does nothing.
+                foreach (string item in new[] { "EditMenuItem_Click", "DeleteMenuItem_Click", "QuickPaymentMenuItem_Click" })
+                    UI.Click(form, item);
                 DataGridView grid = UI.Field<DataGridView>(form, "resultsGrid");
                 UI.Click(form, "ActiveAccountsButton_Click");
                 grid.CurrentCell = grid.Rows[1].Cells[1];
                 UI.Answering(DialogResult.OK, () => UI.Click(form, "DeleteMenuItem_Click"));
-                Assert.Equal(new[] { "Yılmaz Ticaret", "Demir Gıda" }, folder.Query("SELECT CAR_Unvan FROM TblCari ORDER BY CAR_ID"));
+                Assert.Equal(new[] { "Yılmaz Ticaret", "Demir Gıda", "Kaya Ltd" }, folder.Query("SELECT CAR_Unvan FROM TblCari ORDER BY CAR_ID"));
 
                 UI.Click(form, "ActiveAccountsButton_Click");
                 string chosen = null;
@@ -72,6 +75,16 @@ public class AccountSearchTests
                 grid.CurrentCell = grid.Rows[1].Cells[0];
                 UI.Call(form, "ResultsGrid_CellMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(0, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
                 Assert.Equal("320.01|Demir Gıda|Şube", chosen);
+
+                // Enter, which has moved the current row down, hands on the row above.
+                form = new RecordSearchForm();
+                form.Show();
+                form.AddSelectionListener((code, name, unit) => chosen = code + "|" + name + "|" + unit);
+                UI.Click(form, "ActiveAccountsButton_Click");
+                grid = UI.Field<DataGridView>(form, "resultsGrid");
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                Assert.Empty(UI.Answering(DialogResult.OK, () => UI.Call(form, "ResultsGrid_KeyPress", grid, new KeyPressEventArgs('\r'))));
+                Assert.Equal("120.01|Yılmaz Ticaret|Merkez", chosen);
             }
         });
     }
@@ -90,6 +103,21 @@ public class AccountSearchTests
                 Assert.Single(pages);
                 Assert.True(UI.Inked(pages[0], 110, 125));
                 Assert.False(UI.Inked(pages[0], 140, 1100));
+            }
+            // A long list stops at the bottom margin (1000) and goes on on the next page.
+            string more = "";
+            for (int i = 0; i < 39; i++)
+                more += "INSERT INTO TblCari (CAR_HesapNo, CAR_Unvan, CAR_Telefon, CAR_Birim) VALUES ('" + (200 + i) + "', 'Cari', '', '');";
+            using (new RunFolder(Accounts + more))
+            {
+                RecordSearchForm form = new RecordSearchForm();
+                form.Show();
+                UI.Click(form, "ActiveAccountsButton_Click");
+                List<System.Drawing.Bitmap> pages = UI.Print(form, "printDocument");
+                Assert.Equal(2, pages.Count);
+                Assert.False(UI.Inked(pages[0], 1015, 1100));
+                Assert.True(UI.Inked(pages[1], 135, 150));
+                Assert.False(UI.Inked(pages[1], 160, 1100));
             }
         });
     }
