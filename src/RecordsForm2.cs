@@ -43,6 +43,8 @@ public sealed class RecordsForm2 : Form
             {
                 user.Connection.Open();
                 cmd.Connection = user.Connection;
+                // The balance change and the deletes stand or fall together.
+                cmd.Transaction = user.Connection.BeginTransaction();
                 cmd.Parameters.Clear();
                 cmd.CommandText = "SELECT * FROM HESAPKARTI WHERE HESAPKARTI.ADI = ?";
                 cmd.Parameters.AddWithValue("?", dgw.CurrentRow.Cells[1].Value);
@@ -70,12 +72,16 @@ public sealed class RecordsForm2 : Form
                 cmd.CommandText = "DELETE FROM MUHASEBEHAREKETLERI WHERE MUHASEBEHAREKETLERI.ISLEMID = ?";
                 cmd.Parameters.AddWithValue("?", dgw.CurrentRow.Cells[0].Value);
                 cmd.ExecuteNonQuery();
+                cmd.Transaction.Commit();
                 user.Connection.Close();
                 MessageBox.Show("Kayıt silinmiştir.");
             }
         }
         catch
         {
+            // Closing before the commit takes the balance change back.
+            if (dr != null) dr.Close();
+            user.Connection.Close();
             MessageBox.Show("Seçilen fis alış veya satış ile kapatılmıştır.Silmek için Alışlarbölümnden veya satışlar bölümünden silmeniz gerekmektedir !", "Hesap Karti", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
     }
@@ -86,8 +92,14 @@ public sealed class RecordsForm2 : Form
         user.Connection.Open();
         OleDbDataAdapter adapter = new OleDbDataAdapter(_Query, user.Connection);
         DataSet dataSet = new DataSet();
-        adapter.Fill(dataSet);
-        user.Connection.Close();
+        try
+        {
+            adapter.Fill(dataSet);
+        }
+        finally
+        {
+            user.Connection.Close();
+        }
         dgw.DataSource = dataSet.Tables[0];
         dgw.Columns[0].Visible = false;
         dgw.Columns[1].Visible = false;
@@ -140,6 +152,7 @@ public sealed class RecordsForm2 : Form
 
     void SelectButton_Click(object sender, EventArgs e)
     {
+        if (dgw.CurrentRow == null) return;
         string _Cins = dgw.CurrentRow.Cells[8].Value.ToString();
         int _ID = Convert.ToInt32(dgw.CurrentRow.Cells[0].Value);
         EntryForm vw = new EntryForm(_Cins, _ID);
@@ -204,6 +217,7 @@ public sealed class RecordsForm2 : Form
         lblDateRange.TabIndex = 11;
         lblDateRange.Text = StringLookup.ara(239739406);
         comboBox1.BackColor = SystemColors.GradientInactiveCaption;
+        comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
         comboBox1.FormattingEnabled = true;
         comboBox1.Items.AddRange(new object[] { "TÜMÜ", "ALIŞLAR", "SATIŞLAR" });
         comboBox1.Location = new Point(35, 17);

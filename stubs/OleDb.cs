@@ -55,6 +55,22 @@ namespace System.Data.OleDb
             if (Inner != null)
                 Inner.Close();
         }
+
+        public OleDbTransaction BeginTransaction()
+        {
+            return new OleDbTransaction { Inner = Inner.BeginTransaction() };
+        }
+    }
+
+    /// <summary>A local transaction; closing its connection before Commit rolls it back.</summary>
+    public sealed class OleDbTransaction
+    {
+        internal SqliteTransaction Inner;
+
+        public void Commit()
+        {
+            Inner.Commit();
+        }
     }
 
     public sealed class OleDbParameter
@@ -98,6 +114,7 @@ namespace System.Data.OleDb
 
         public string CommandText { get; set; }
         public OleDbConnection Connection { get; set; }
+        public OleDbTransaction Transaction { get; set; }
         public OleDbParameterCollection Parameters { get; } = new OleDbParameterCollection();
 
         internal SqliteCommand Build()
@@ -106,6 +123,8 @@ namespace System.Data.OleDb
             if (sql.StartsWith("DELETE * FROM", StringComparison.OrdinalIgnoreCase))
                 sql = "DELETE FROM" + sql.Substring(13);
             SqliteCommand command = new SqliteCommand(sql, Connection.Inner);
+            if (Transaction != null)
+                command.Transaction = Transaction.Inner;
             foreach (OleDbParameter parameter in Parameters.Items)
             {
                 object value = parameter.Value;

@@ -44,6 +44,30 @@ public class VoucherTests
     }
 
     [Fact]
+    public void AFailedDeleteChangesNothingAndLeavesTheFormUsable()
+    {
+        UI.Run(() =>
+        {
+            // A purchase that closed the voucher refuses its deletion.
+            using (RunFolder folder = new RunFolder(Vouchers +
+                "CREATE TRIGGER kapali BEFORE DELETE ON MUHASEBEFISI WHEN old.FISCINS = 'ALIŞLAR' BEGIN SELECT RAISE(ABORT, 'kapalı'); END;"))
+            {
+                RecordsForm2 form = new RecordsForm2();
+                form.Show();
+                UI.Click(form, "SelectButton_Click");
+                Assert.Null(UI.Opened<EntryForm>());
+                Assert.Equal(2, UI.Answering(DialogResult.Yes, () => UI.Click(form, "RemoveButton_Click")).Count);
+
+                UI.Field<ComboBox>(form, "comboBox1").Text = "ALIŞLAR";
+                UI.Click(form, "RadioButton_CheckedChanged");
+                Assert.Equal(2, UI.Answering(DialogResult.Yes, () => UI.Click(form, "RemoveButton_Click")).Count);
+                Assert.Equal(new[] { "2000", "5000" }, folder.Query("SELECT CAST(BAKIYE AS INTEGER) FROM HESAPKARTI ORDER BY ID"));
+                Assert.Equal(2, folder.Query("SELECT * FROM MUHASEBEFISI").Count);
+            }
+        });
+    }
+
+    [Fact]
     public void ChosenVoucherOpensWithItsLines()
     {
         UI.Run(() =>
