@@ -76,8 +76,14 @@ public sealed class RecordsForm : Form
         OleDbDataAdapter adapter = new OleDbDataAdapter(this.query, this.database.Connection);
         DataSet dataSet = new DataSet();
         this.database.Connection.Open();
-        adapter.Fill(dataSet);
-        this.database.Connection.Close();
+        try
+        {
+            adapter.Fill(dataSet);
+        }
+        finally
+        {
+            this.database.Connection.Close();
+        }
         this.recordsGrid.DataSource = dataSet.Tables[0];
         this.recordsGrid.Columns[0].Visible = false;
         this.recordsGrid.Columns[6].Visible = false;
@@ -102,8 +108,14 @@ public sealed class RecordsForm : Form
         OleDbDataAdapter adapter = new OleDbDataAdapter(this.query, this.database.Connection);
         DataSet dataSet = new DataSet();
         this.database.Connection.Open();
-        adapter.Fill(dataSet);
-        this.database.Connection.Close();
+        try
+        {
+            adapter.Fill(dataSet);
+        }
+        finally
+        {
+            this.database.Connection.Close();
+        }
         this.recordsGrid.DataSource = dataSet.Tables[0];
         this.recordsGrid.Columns[0].Visible = false;
         this.recordsGrid.Columns[6].Visible = false;
@@ -219,6 +231,7 @@ public sealed class RecordsForm : Form
         ((System.ComponentModel.ISupportInitialize)this.recordsGrid).BeginInit();
         this.gridContextMenu.SuspendLayout();
         this.SuspendLayout();
+        this.typeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         this.typeComboBox.FormattingEnabled = true;
         this.typeComboBox.Items.AddRange(new object[5]
         {

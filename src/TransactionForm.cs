@@ -133,6 +133,7 @@ public sealed class TransactionForm : Form
         catch
         {
             MessageBox.Show(StringLookup.ara(239736865));
+            return;
         }
 
         double yeniBakiye = 0d;
@@ -195,6 +196,8 @@ public sealed class TransactionForm : Form
             MessageBox.Show(StringLookup.ara(239737264), StringLookup.ara(239758272), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
+        // The saved amount is what a later save of this transaction takes back.
+        Fnavli = Enavli;
         if (SQL.Connection.State == ConnectionState.Open) SQL.Connection.Close();
         label9.Text = yeniBakiye.ToString();
         label9.Text = float.Parse(label9.Text).ToString(StringLookup.ara(239736552));

@@ -19,6 +19,9 @@ public class CustomerChooserTests
                 Assert.Equal("2", UI.Field<TextBox>(form, "textBox1").Text);
                 Assert.Equal("Demir Gıda", UI.Field<Label>(form, "label3").Text);
                 Assert.False(chooser.Visible);
+
+                // Without an amount the save stops at its message.
+                Assert.Equal(new[] { "239736865" }, UI.Answering(DialogResult.OK, () => UI.Click(form, "button2_Click")));
             }
         });
     }
