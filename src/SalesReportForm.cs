@@ -163,55 +163,61 @@ public sealed class SalesReportForm : Form
 		if (this.faturaMiktarCheckBox.Checked == true)
 		{
 			toplamKarZarar = 0;
-			faturaGridView.Columns.Add("aiKalan", "Kalan");
-			faturaGridView.Columns.Add("aiKarZarar", "Kar/Zarar");
+			if (!faturaGridView.Columns.Contains("aiKalan")) faturaGridView.Columns.Add("aiKalan", "Kalan");
+			if (!faturaGridView.Columns.Contains("aiKarZarar")) faturaGridView.Columns.Add("aiKarZarar", "Kar/Zarar");
 
 			isaret = 1;
 
 			OleDbCommand komut = new OleDbCommand();
 
 			this.baglanti.Connection.Open();
-			komut.Connection = this.baglanti.Connection;
-
-			foreach (DataGridViewRow r in faturaGridView.Rows)
+			try
 			{
-				// The first column is used as the key into the purchase records, so the Fatura
-				// table's column order decides which value is looked up.
-				string id = r.Cells[0].Value.ToString(); // id
+				komut.Connection = this.baglanti.Connection;
 
-				komut.CommandText = "SELECT SUM(aalim) FROM tblAlisFaturaKaydi where aialis=?";
-				komut.Parameters.Clear();
-				komut.Parameters.AddWithValue("?", id);
-				// The summed purchase amount for this invoice goes into the Kalan column and is
-				// then used as the unit cost below.
-				r.Cells["aiKalan"].Value = Convert.ToDouble(komut.ExecuteScalar());
-
-				// kayit
-				if (r.Cells["faturaTur"].Value.ToString() == "TAHSİLAT" ||
-					r.Cells["faturaTur"].Value.ToString() == "ÖDEME")
+				foreach (DataGridViewRow r in faturaGridView.Rows)
 				{
-					isaret = -1;
-				}
-				else
-				{
-					isaret = 1;
-				}
+					// The first column is used as the key into the purchase records, so the Fatura
+					// table's column order decides which value is looked up.
+					string id = r.Cells[0].Value.ToString(); // id
 
-				// Quantity × (price − purchase sum), negated for collections and payments.
-				// Example: 3 × (10 − 7) = 9, or −9 for a TAHSİLAT row.
-				r.Cells["aiKarZarar"].Value =
-					Convert.ToDouble(r.Cells["faturaMiktar"].Value) *
-					(Convert.ToDouble(r.Cells["faturaFiyat"].Value) - Convert.ToDouble(r.Cells["aiKalan"].Value)) *
-					isaret;
+					komut.CommandText = "SELECT SUM(aalim) FROM tblAlisFaturaKaydi where aialis=?";
+					komut.Parameters.Clear();
+					komut.Parameters.AddWithValue("?", id);
+					// The summed purchase amount for this invoice goes into the Kalan column and is
+					// then used as the unit cost below; an invoice with no purchase records costs 0.
+					object alis = komut.ExecuteScalar();
+					r.Cells["aiKalan"].Value = alis == DBNull.Value ? 0d : Convert.ToDouble(alis);
 
-				toplamKarZarar += Convert.ToDouble(r.Cells["aiKarZarar"].Value);
+					// kayit
+					if (r.Cells["faturaTur"].Value.ToString() == "TAHSİLAT" ||
+						r.Cells["faturaTur"].Value.ToString() == "ÖDEME")
+					{
+						isaret = -1;
+					}
+					else
+					{
+						isaret = 1;
+					}
 
-				kapLabel.Text = "Kapanan";
-				karZararLabel.Text = "Kar/Zarar";
-				acikLabel.Text = toplamKarZarar.ToString() + " TL";
-			} // r end
+					// Quantity × (price − purchase sum), negated for collections and payments.
+					// Example: 3 × (10 − 7) = 9, or −9 for a TAHSİLAT row.
+					r.Cells["aiKarZarar"].Value =
+						Convert.ToDouble(r.Cells["faturaMiktar"].Value) *
+						(Convert.ToDouble(r.Cells["faturaFiyat"].Value) - Convert.ToDouble(r.Cells["aiKalan"].Value)) *
+						isaret;
 
-			this.baglanti.Connection.Close();
+					toplamKarZarar += Convert.ToDouble(r.Cells["aiKarZarar"].Value);
+
+					kapLabel.Text = "Kapanan";
+					karZararLabel.Text = "Kar/Zarar";
+					acikLabel.Text = toplamKarZarar.ToString() + " TL";
+				} // r end
+			}
+			finally
+			{
+				this.baglanti.Connection.Close();
+			}
 		}
 		else
 		{
@@ -251,7 +257,7 @@ public sealed class SalesReportForm : Form
 
 	/// <summary>
 	/// Called once per page. Headers are drawn on every page and rows resume at printRowIndex until
-	/// the page height is reached.
+	/// the bottom margin is reached.
 	/// </summary>
 	private void printDocument_PrintPage(object o, PrintPageEventArgs e)
 	{
@@ -266,7 +272,7 @@ public sealed class SalesReportForm : Form
 		Brush per = Brushes.Black;
 
 		int sayfaSonu; // sayfa sonu degeri
-		sayfaSonu = e.PageBounds.Size.Height;
+		sayfaSonu = e.MarginBounds.Bottom;
 
 		// kolonlar
 		printPosition.X = 30; printPosition.Y = 30;
@@ -288,7 +294,7 @@ public sealed class SalesReportForm : Form
 		e.Graphics.DrawString("Kalan", FontTahomaB, per, printPosition);
 
 		printPosition.X = printPosition.X + 80;
-		e.Graphics.DrawString("Kalan", FontTahomaB, per, printPosition);
+		e.Graphics.DrawString("Kar/Zarar", FontTahomaB, per, printPosition);
 
 		// baþlangýc yuz koordinati
 		printPosition.X = 30; printPosition.Y = 60;
@@ -343,24 +349,28 @@ public sealed class SalesReportForm : Form
 			printPosition.X = 30;
 
 			this.printRowIndex++;
-			// Another page is requested only when the row loop stopped at the page bottom.
-			e.HasMorePages = printPosition.Y >= sayfaSonu;
 		} // while son
 
-		// The summary is drawn after the last row that fit on the page, using the balance text and
-		// the profit total from the labels.
-		printPosition.X = 50;
-		// bilgi
-		e.Graphics.DrawString("Bilgi", FontTahomaS, per, printPosition);
+		// The summary is drawn after the last row, using the balance text and the profit total from
+		// the labels; while rows are left, or it has no room below them, it waits for the next page.
+		e.HasMorePages = this.printRowIndex < this.faturaGridView.RowCount || printPosition.Y + 50 >= sayfaSonu;
+		if (!e.HasMorePages)
+		{
+			printPosition.X = 50;
+			// bilgi
+			e.Graphics.DrawString("Bilgi", FontTahomaS, per, printPosition);
 
-		printPosition.Y = printPosition.Y + 25;
-		e.Graphics.DrawString(this.bilgiLabel.Text, FontTahomaB, per, printPosition);
+			printPosition.Y = printPosition.Y + 25;
+			e.Graphics.DrawString(this.bilgiLabel.Text, FontTahomaB, per, printPosition);
 
-		// toplam bakiye
-		printPosition.Y = printPosition.Y + 25;
-		e.Graphics.DrawString("Ödemesiz Bakiye: " + this.acikLabel.Text + " TL", FontTahomaN, per, printPosition);
+			// toplam bakiye
+			printPosition.Y = printPosition.Y + 25;
+			e.Graphics.DrawString("Ödemesiz Bakiye: " + this.acikLabel.Text, FontTahomaN, per, printPosition);
+		}
 
-		e.HasMorePages = printPosition.Y >= sayfaSonu;
+		FontTahomaS.Dispose();
+		FontTahomaN.Dispose();
+		FontTahomaB.Dispose();
 	}
 
 	protected override void Dispose(bool disposing)
