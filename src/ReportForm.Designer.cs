@@ -140,7 +140,7 @@ public sealed class ReportForm : Form
 		Font boldFont = new Font(StringLookup.ara(239739346), 8f, FontStyle.Bold);
 		Font headerFont = new Font(StringLookup.ara(239739346), 10f, FontStyle.Bold);
 		Brush brush = Brushes.Black;
-		int pageHeight = e.PageBounds.Size.Height;
+		int pageHeight = e.MarginBounds.Bottom;
 
 		printPosition.X = 20;
 		printPosition.Y = 20;
@@ -182,7 +182,10 @@ public sealed class ReportForm : Form
 			printPosition.X = 100;
 			printRowIndex++;
 		}
-		e.HasMorePages = printPosition.Y >= pageHeight;
+		e.HasMorePages = printRowIndex < transactionsGrid.RowCount;
+		regularFont.Dispose();
+		boldFont.Dispose();
+		headerFont.Dispose();
 	}
 
 	private void applyButton_Click(object sender, EventArgs e)
@@ -190,8 +193,10 @@ public sealed class ReportForm : Form
 		int counter = 0;
 		do
 		{
-			foreach (DataGridViewRow row in transactionsGrid.Rows)
+			// From the last row up, so that a removal shifts no row still to be checked.
+			for (int index = transactionsGrid.Rows.Count - 1; index >= 0; index--)
 			{
+				DataGridViewRow row = transactionsGrid.Rows[index];
 				if (Convert.ToDateTime(row.Cells[6].Value.ToString()) < Convert.ToDateTime(startDatePicker.Text))
 				{
 					transactionsGrid.Rows.RemoveAt(row.Index);

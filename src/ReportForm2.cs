@@ -119,7 +119,7 @@ public sealed class ReportForm2 : Form
             printDocument.Print();
     }
     /// <summary>
-    /// Called once for each page. The three fonts are created anew on each call.
+    /// Called once for each page. The three fonts are created anew on each call and freed at its end.
     /// </summary>
     void PrintDocument_PrintPage(object sender, PrintPageEventArgs e)
     {
@@ -127,9 +127,8 @@ public sealed class ReportForm2 : Form
         Font boldFont = new Font(StringLookup.ara(239739346), 8, FontStyle.Bold);
         Font headerFont = new Font(StringLookup.ara(239739346), 10, FontStyle.Bold);
         Brush brush = Brushes.Black;
-        // pageBottom uses the full page bounds rather than the margin bounds, keeping 10 units
-        // clear at the bottom.
-        int pageBottom = e.PageBounds.Size.Height - 10;
+        // Rows and summary stay above the bottom margin.
+        int pageBottom = e.MarginBounds.Bottom;
         printPosition.X = 30;
         printPosition.Y = 30;
         e.Graphics.DrawString(StringLookup.ara(239761913), headerFont, brush, (PointF)printPosition);
@@ -166,56 +165,58 @@ public sealed class ReportForm2 : Form
             printPosition.Y += 25;
             printPosition.X = 30;
             printRowIndex++;
-            // HasMorePages ends up true only when the page filled before the rows ran out. If the
-            // last row lands exactly on pageBottom it stays true, and another page is requested
-            // that holds only the summary.
-            e.HasMorePages = printPosition.Y >= pageBottom;
         }
-        // The summary is drawn after the rows on every page, not only on the last one. It starts
-        // at whatever Y the row loop left behind.
-        printPosition.X = 50;
-        e.Graphics.DrawString(StringLookup.ara(239744315), regularFont, brush, (PointF)printPosition);
-        printPosition.Y = printPosition.Y + 25;
-        e.Graphics.DrawString(StringLookup.ara(239743740), regularFont, brush, (PointF)printPosition);
-        printPosition.X = 150;
-        // Summary values are copied from the on-screen labels. CalculateTotals must run before
-        // printing, or the summary prints blank.
-        e.Graphics.DrawString(salesDueValueLabel.Text, regularFont, brush, (PointF)printPosition);
-        printPosition.Y += 25;
-        printPosition.X = 50;
-        e.Graphics.DrawString(StringLookup.ara(239743621), regularFont, brush, (PointF)printPosition);
-        printPosition.X = 150;
-        e.Graphics.DrawString(purchasesValueLabel.Text, regularFont, brush, (PointF)printPosition);
-        printPosition.Y += 25;
-        printPosition.X = 50;
-        e.Graphics.DrawString(StringLookup.ara(239743672), regularFont, brush, (PointF)printPosition);
-        printPosition.X = 150;
-        e.Graphics.DrawString(purchaseDueValueLabel.Text, regularFont, brush, (PointF)printPosition);
-        printPosition.Y += 25;
-        printPosition.X = 50;
-        e.Graphics.DrawString(StringLookup.ara(239743553), boldFont, brush, (PointF)printPosition);
-        printPosition.X = 150;
-        e.Graphics.DrawString(currentNetValueLabel.Text, boldFont, brush, (PointF)printPosition);
+        // The summary follows the last row. While rows are left, or it has no room below them
+        // (its lowest line is 75 units down), it waits for the next page.
+        e.HasMorePages = printRowIndex < recordsGrid.RowCount || printPosition.Y + 75 >= pageBottom;
+        if (!e.HasMorePages)
+        {
+            printPosition.X = 50;
+            e.Graphics.DrawString(StringLookup.ara(239744315), regularFont, brush, (PointF)printPosition);
+            printPosition.Y = printPosition.Y + 25;
+            e.Graphics.DrawString(StringLookup.ara(239743740), regularFont, brush, (PointF)printPosition);
+            printPosition.X = 150;
+            // Summary values are copied from the on-screen labels. CalculateTotals must run before
+            // printing, or the summary prints blank.
+            e.Graphics.DrawString(salesDueValueLabel.Text, regularFont, brush, (PointF)printPosition);
+            printPosition.Y += 25;
+            printPosition.X = 50;
+            e.Graphics.DrawString(StringLookup.ara(239743621), regularFont, brush, (PointF)printPosition);
+            printPosition.X = 150;
+            e.Graphics.DrawString(purchasesValueLabel.Text, regularFont, brush, (PointF)printPosition);
+            printPosition.Y += 25;
+            printPosition.X = 50;
+            e.Graphics.DrawString(StringLookup.ara(239743672), regularFont, brush, (PointF)printPosition);
+            printPosition.X = 150;
+            e.Graphics.DrawString(purchaseDueValueLabel.Text, regularFont, brush, (PointF)printPosition);
+            printPosition.Y += 25;
+            printPosition.X = 50;
+            e.Graphics.DrawString(StringLookup.ara(239743553), boldFont, brush, (PointF)printPosition);
+            printPosition.X = 150;
+            e.Graphics.DrawString(currentNetValueLabel.Text, boldFont, brush, (PointF)printPosition);
 
 
-        // Moves back up 50 units (two lines of 25) so the second summary column lines up beside
-        // the second line of the first column.
-        printPosition.Y -= 50;
-        printPosition.X = 250;
-        e.Graphics.DrawString(StringLookup.ara(239743610), regularFont, brush, (PointF)printPosition);
-        printPosition.X = 350;
-        e.Graphics.DrawString(salesDueValueLabel.Text, regularFont, brush, (PointF)printPosition);
-        printPosition.Y += 25;
-        printPosition.X = 250;
-        e.Graphics.DrawString(StringLookup.ara(239743515), regularFont, brush, (PointF)printPosition);
-        printPosition.X = 350;
-        e.Graphics.DrawString(salesValueLabel.Text, regularFont, brush, (PointF)printPosition);
-        printPosition.Y += 25;
-        printPosition.X = 250;
-        e.Graphics.DrawString(StringLookup.ara(239743548), boldFont, brush, (PointF)printPosition);
-        printPosition.X = 350;
-        e.Graphics.DrawString(quickNetValueLabel.Text, boldFont, brush, (PointF)printPosition);
-        e.HasMorePages = printPosition.Y >= pageBottom;
+            // Moves back up 50 units (two lines of 25) so the second summary column lines up beside
+            // the second line of the first column.
+            printPosition.Y -= 50;
+            printPosition.X = 250;
+            e.Graphics.DrawString(StringLookup.ara(239743610), regularFont, brush, (PointF)printPosition);
+            printPosition.X = 350;
+            e.Graphics.DrawString(entriesValueLabel.Text, regularFont, brush, (PointF)printPosition);
+            printPosition.Y += 25;
+            printPosition.X = 250;
+            e.Graphics.DrawString(StringLookup.ara(239743515), regularFont, brush, (PointF)printPosition);
+            printPosition.X = 350;
+            e.Graphics.DrawString(salesValueLabel.Text, regularFont, brush, (PointF)printPosition);
+            printPosition.Y += 25;
+            printPosition.X = 250;
+            e.Graphics.DrawString(StringLookup.ara(239743548), boldFont, brush, (PointF)printPosition);
+            printPosition.X = 350;
+            e.Graphics.DrawString(quickNetValueLabel.Text, boldFont, brush, (PointF)printPosition);
+        }
+        regularFont.Dispose();
+        boldFont.Dispose();
+        headerFont.Dispose();
     }
 
     protected override void Dispose(bool disposing)
