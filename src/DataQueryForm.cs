@@ -44,7 +44,7 @@ public sealed class DataQueryForm : Form
 
     private void button3_Click(object sender, EventArgs e)
     {
-        if (checkBox1.Checked) Sorgu = textBox1.Text; else if (comboBox1.Text != string.Empty) { Sorgu = Cari(comboBox1.Text); }
+        if (checkBox1.Checked) Sorgu = textBox1.Text; else if (comboBox1.Text != string.Empty) { Sorgu = Cari(comboBox1.Text); } else return;
         Sorgu = Sorgu.Replace("KoyUcret1", aciTarih.Text);
         Sorgu = Sorgu.Replace("KoyUcret2", kapatTarih.Text);
         Sorgu = Sorgu.Replace("KoyUcret3", bas.Text);
@@ -81,7 +81,7 @@ public sealed class DataQueryForm : Form
         DB.Connection.Open();
         OleDbCommand baglan = new OleDbCommand(@"SELECT Sorgu FROM Sorgular WHERE Ad=?", DB.Connection);
         baglan.Parameters.AddWithValue("@Ad", I);
-        string sonucc = baglan.ExecuteScalar().ToString();
+        string sonucc = Convert.ToString(baglan.ExecuteScalar());
         DB.Connection.Close();
         return sonucc.Replace("İ", "'");
     }
@@ -120,7 +120,7 @@ public sealed class DataQueryForm : Form
         Font f = new Font("Microsoft Sans Serif", 8, FontStyle.Bold);
         Font ff = new Font("Microsoft Sans Serif", 10, FontStyle.Bold);
         System.Drawing.Brush brush = System.Drawing.Brushes.Black;
-        int Height = e.PageBounds.Size.Height-10;
+        int Height = e.MarginBounds.Bottom;
         int Width = e.PageBounds.Size.Width;
         int ColumnCount = this.dataGridView1.ColumnCount;
         Nokta.X = 30;
@@ -146,8 +146,11 @@ public sealed class DataQueryForm : Form
             Nokta.X = 30;
             Nokta.Y = Nokta.Y + 25;
             k++;
-            e.HasMorePages = Nokta.Y >= Height;
         }
+        e.HasMorePages = k < dataGridView1.RowCount;
+        fs0.Dispose();
+        f.Dispose();
+        ff.Dispose();
     }
 
     private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)

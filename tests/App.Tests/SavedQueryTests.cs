@@ -19,6 +19,11 @@ public class SavedQueryTests
                 form.Show();
                 ComboBox queries = UI.Field<ComboBox>(form, "comboBox1");
                 Assert.Equal(new object[] { "Türe göre" }, new System.Collections.ArrayList(queries.Items).ToArray());
+                // With no query chosen, and with a name that has no saved query, nothing runs.
+                UI.Click(form, "button3_Click");
+                queries.Text = "Yok";
+                UI.Answering(DialogResult.OK, () => UI.Click(form, "button3_Click"));
+                Assert.Equal(0, UI.Field<DataGridView>(form, "dataGridView1").RowCount);
                 queries.Text = "Türe göre";
                 Assert.Equal("Fatura türü", UI.Field<Label>(form, "iL").Text);
                 Assert.Equal("En az miktar", UI.Field<Label>(form, "iLçe").Text);
