@@ -385,19 +385,35 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
 
     private void btngonder_Click(object sender, EventArgs e)
     {
+        if (string.IsNullOrEmpty(webbaglanti.ConnectionString) || string.IsNullOrEmpty(kopyabaglanti.ConnectionString))
+        {
+            MessageBox.Show("Kaynak ve hedef firmayı seçiniz.", "Gönderilmedi", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return;
+        }
         this.Cursor = Cursors.WaitCursor;
-        if (chkyedek.Checked == true)
+        try
         {
-            sql_den_offline_fonklarina_gonder();
-        }
-        if (chk2yedek.Checked == true)
-        {
-            offline_den_sql_e_gonder();
-        }
-        
+            if (chkyedek.Checked == true)
+            {
+                sql_den_offline_fonklarina_gonder();
+            }
+            if (chk2yedek.Checked == true)
+            {
+                offline_den_sql_e_gonder();
+            }
 
-        MessageBox.Show("GÖNDERİŞ TAMAMLANDI", "Gönderildi", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-        this.Cursor = Cursors.Arrow;
+            MessageBox.Show("GÖNDERİŞ TAMAMLANDI", "Gönderildi", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+        finally
+        {
+            this.Cursor = Cursors.Arrow;
+        }
+    }
+
+    // A value inside a quoted SQL literal, its quotes doubled.
+    private static string SqlMetni(object deger)
+    {
+        return Convert.ToString(deger).Replace("'", "''");
     }
 
     private void btngonder_Click_1(object sender, EventArgs e)
@@ -418,14 +434,18 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
 
         pbbilgi.Connection = kopyabaglanti;
         kopyabaglanti.Open();
-
-        foreach (DataRow Satir in Dt.Rows)
+        try
         {
-            pbbilgi.CommandText = StringLookup.ara(239753195) + Satir[StringLookup.ara(239753836)] + "','" + Satir[StringLookup.ara(239752977)] + "','" + Satir[StringLookup.ara(239753772)] + "','" + Satir[StringLookup.ara(239752967)] + "','" + Satir[StringLookup.ara(239753014)] + "','" + Satir[StringLookup.ara(239760009)] + "','" + Satir[StringLookup.ara(239753005)] + "','" + Satir[StringLookup.ara(239752412)] + "','" + Satir[StringLookup.ara(239752385)] + "','" + Satir[StringLookup.ara(239752436)] + "','" + Satir[StringLookup.ara(239752443)] + "')";
-            pbbilgi.ExecuteNonQuery();
+            foreach (DataRow Satir in Dt.Rows)
+            {
+                pbbilgi.CommandText = StringLookup.ara(239753195) + SqlMetni(Satir[StringLookup.ara(239753836)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752977)]) + "','" + SqlMetni(Satir[StringLookup.ara(239753772)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752967)]) + "','" + SqlMetni(Satir[StringLookup.ara(239753014)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760009)]) + "','" + SqlMetni(Satir[StringLookup.ara(239753005)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752412)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752385)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752436)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752443)]) + "')";
+                pbbilgi.ExecuteNonQuery();
+            }
         }
-
-        kopyabaglanti.Close();
+        finally
+        {
+            kopyabaglanti.Close();
+        }
         Dt.Dispose();
     }
 
@@ -437,22 +457,26 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
         
         pbbilgi.Connection = kopyabaglanti;
         kopyabaglanti.Open();
-
-        foreach (DataRow Satir in Dt.Rows)
+        try
         {
-            pbbilgi.CommandText = StringLookup.ara(239752335) + Satir[StringLookup.ara(239758388)] + "','" + Satir[StringLookup.ara(239752218)] + "','" + Satir[StringLookup.ara(239752207)] + "','" + Satir[StringLookup.ara(239760740)] + "','" + Satir[StringLookup.ara(239760669)] + "','" + Satir[StringLookup.ara(239760744)] + "','" + Satir[StringLookup.ara(239760644)] + "','" + Satir[StringLookup.ara(239760689)] + "','" + Satir[StringLookup.ara(239758761)] + "','" + Satir[StringLookup.ara(239747817)] + "','" + Satir[StringLookup.ara(239760016)] + "')";
-            pbbilgi.ExecuteNonQuery();
+            foreach (DataRow Satir in Dt.Rows)
+            {
+                pbbilgi.CommandText = StringLookup.ara(239752335) + SqlMetni(Satir[StringLookup.ara(239758388)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752218)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752207)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760740)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760669)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760744)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760644)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760689)]) + "','" + SqlMetni(Satir[StringLookup.ara(239758761)]) + "','" + SqlMetni(Satir[StringLookup.ara(239747817)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760016)]) + "')";
+                pbbilgi.ExecuteNonQuery();
 
-            pbbilgi.CommandText = StringLookup.ara(239752240);
+                pbbilgi.CommandText = StringLookup.ara(239752240);
 
-            int yonetId = Convert.ToInt32(pbbilgi.ExecuteScalar());
+                int yonetId = Convert.ToInt32(pbbilgi.ExecuteScalar());
 
-            pbbilgi.CommandText = StringLookup.ara(239752670) + yonetId + "','" + Satir[StringLookup.ara(239758388)] + StringLookup.ara(239752591) + Satir[StringLookup.ara(239747817)] + "','" + dptarih.Text + "')";
-            pbbilgi.ExecuteNonQuery();
+                pbbilgi.CommandText = StringLookup.ara(239752670) + yonetId + "','" + SqlMetni(Satir[StringLookup.ara(239758388)]) + StringLookup.ara(239752591) + SqlMetni(Satir[StringLookup.ara(239747817)]) + "','" + dptarih.Text + "')";
+                pbbilgi.ExecuteNonQuery();
 
+            }
         }
-
-        kopyabaglanti.Close();
+        finally
+        {
+            kopyabaglanti.Close();
+        }
         Dt.Dispose();
     }
 
@@ -474,28 +498,34 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
 
         localbaglanti.ConnectionString = "Provider=microsoft.jet.oledb.4.0;Data source=" + ServerName + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD";
         localbaglanti.Open();
-        OleDbCommand aktar = new OleDbCommand("SELECT * FROM firmakart;", localbaglanti);
-        OleDbDataReader oku = aktar.ExecuteReader();
-        while (oku.Read())
+        try
         {
-            cmbfirmaAd.Items.Add(oku["firmaKisaAd"].ToString());
-            cmbfirmaAd2.Items.Add(oku["firmaKisaAd"].ToString());
-            cmbsilfirma.Items.Add(oku["firmaKisaAd"].ToString());
+            OleDbCommand aktar = new OleDbCommand("SELECT * FROM firmakart;", localbaglanti);
+            OleDbDataReader oku = aktar.ExecuteReader();
+            while (oku.Read())
+            {
+                cmbfirmaAd.Items.Add(oku["firmaKisaAd"].ToString());
+                cmbfirmaAd2.Items.Add(oku["firmaKisaAd"].ToString());
+                cmbsilfirma.Items.Add(oku["firmaKisaAd"].ToString());
+            }
+            oku.Close();
         }
-        oku.Close();
-        localbaglanti.Close();
+        finally
+        {
+            localbaglanti.Close();
+        }
     }
 
     private void cmbfirmaAd_SelectedIndexChanged(object sender, EventArgs e)
     {
-        SourceConnectionString = "Provider = microsoft.jet.oledb.4.0; Data Source=" + ServerName + "\\" + cmbfirmaAd.Text + ".bgn";
+        SourceConnectionString = "Provider = microsoft.jet.oledb.4.0; Data Source=" + Path.GetDirectoryName(ServerName) + "\\" + cmbfirmaAd.Text + ".bgn";
         webbaglanti.ConnectionString = SourceConnectionString;
         
     }
 
     private void cmbfirmaAd2_SelectedIndexChanged(object sender, EventArgs e)
     {
-        TargetConnectionString = "Provider = microsoft.jet.oledb.4.0; Data Source=" + ServerName + "\\" + cmbfirmaAd2.Text + ".bgn";
+        TargetConnectionString = "Provider = microsoft.jet.oledb.4.0; Data Source=" + Path.GetDirectoryName(ServerName) + "\\" + cmbfirmaAd2.Text + ".bgn";
         kopyabaglanti.ConnectionString = TargetConnectionString;
 
     }
@@ -528,10 +558,16 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
         {
             OleDbConnection sistembaglanti = new OleDbConnection("Provider = microsoft.jet.oledb.4.0; Data Source=" + ServerName + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD");
             sistembaglanti.Open();
-            pbbilgi.Connection = sistembaglanti;
-            pbbilgi.CommandText = StringLookup.ara(239752483) + txtveritabani.Text + "')";
-            pbbilgi.ExecuteNonQuery();
-            sistembaglanti.Close();
+            try
+            {
+                pbbilgi.Connection = sistembaglanti;
+                pbbilgi.CommandText = StringLookup.ara(239752483) + SqlMetni(txtveritabani.Text) + "')";
+                pbbilgi.ExecuteNonQuery();
+            }
+            finally
+            {
+                sistembaglanti.Close();
+            }
             listele();
             MessageBox.Show(StringLookup.ara(239751927), "Kopyalama Başarılı Şekilde Gerçekleşmiştir.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
@@ -540,10 +576,16 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
     private void btnsil_Click(object sender, EventArgs e)
     {
         localbaglanti.Open();
-        pbbilgi.CommandText = StringLookup.ara(239751845) + cmbsilfirma.Text + StringLookup.ara(239758348);
-        pbbilgi.Connection = localbaglanti;
-        pbbilgi.ExecuteNonQuery();
-        localbaglanti.Close();
+        try
+        {
+            pbbilgi.CommandText = StringLookup.ara(239751845) + SqlMetni(cmbsilfirma.Text) + StringLookup.ara(239758348);
+            pbbilgi.Connection = localbaglanti;
+            pbbilgi.ExecuteNonQuery();
+        }
+        finally
+        {
+            localbaglanti.Close();
+        }
         pbbilgi.Dispose();
         MessageBox.Show(StringLookup.ara(239751755), "Kopyalama Başarılı Şekilde Gerçekleşmiştir.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         listele();
