@@ -26,9 +26,15 @@ public sealed class AddForm : Form
     private void SaveButton_Click(object sender, System.EventArgs e)
     {
         this.database.Connection.Open();
-        OleDbCommand command = new OleDbCommand(StringLookup.ara(239733130) + this.nameTextBox.Text.Replace("'", "''") + StringLookup.ara(239758207), this.database.Connection);
-        command.ExecuteNonQuery();
-        this.database.Connection.Close();
+        try
+        {
+            OleDbCommand command = new OleDbCommand(StringLookup.ara(239733130) + this.nameTextBox.Text.Replace("'", "''") + StringLookup.ara(239758207), this.database.Connection);
+            command.ExecuteNonQuery();
+        }
+        finally
+        {
+            this.database.Connection.Close();
+        }
         this.Close();
         this.added.Invoke();
     }

@@ -74,7 +74,7 @@ public sealed class ChangePasswordForm : Form
         MyCom.Parameters.AddWithValue("?", _NewPassword);
         MyCom.ExecuteNonQuery();
         MyCom.Dispose();
-        user.Connection.Close();
+        abl.Close();
     }
 
     protected override void Dispose(bool disposing)

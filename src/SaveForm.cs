@@ -100,9 +100,15 @@ public sealed class SaveForm : Form
     private void SaveButton_Click(object sender, System.EventArgs e)
     {
         this.database.Connection.Open();
-        OleDbCommand command = new OleDbCommand(StringLookup.ara(239742792) + this.nameTextBox.Text.Replace("'", "''") + StringLookup.ara(239758207), this.database.Connection);
-        command.ExecuteNonQuery();
-        this.database.Connection.Close();
+        try
+        {
+            OleDbCommand command = new OleDbCommand(StringLookup.ara(239742792) + this.nameTextBox.Text.Replace("'", "''") + StringLookup.ara(239758207), this.database.Connection);
+            command.ExecuteNonQuery();
+        }
+        finally
+        {
+            this.database.Connection.Close();
+        }
         this.Close();
         this.saved.Invoke();
     }

@@ -41,10 +41,11 @@ public sealed class UpdateForm : Form
 
     private void Client_OpenReadCompleted(object sender, OpenReadCompletedEventArgs e)
     {
+        StreamReader reader = null;
         try
         {
             string line;
-            StreamReader reader = new StreamReader(e.Result);
+            reader = new StreamReader(e.Result);
             for (line = reader.ReadLine(); line != null; line = reader.ReadLine())
             {
                 if (line == StringLookup.ara(239753292))
@@ -54,6 +55,9 @@ public sealed class UpdateForm : Form
                 }
             }
             reader.Close();
+            // A version file without the marker line tells nothing.
+            if (line == null)
+                throw new InvalidDataException();
             if (line == this.currentVersion)
             {
                 this.statusTextBox.Text = StringLookup.ara(239753341);
@@ -64,6 +68,8 @@ public sealed class UpdateForm : Form
         }
         catch
         {
+            if (reader != null)
+                reader.Close();
             this.statusTextBox.Text = StringLookup.ara(239753487);
             this.statusTextBox.ForeColor = System.Drawing.Color.Red;
             this.updateButton.Enabled = false;
