@@ -267,29 +267,40 @@ public sealed class InvoiceForm3 : Form
         double num = 0.0;
         double num2 = 0.0;
         this.makeSqlDb.Connection.Open();
-        this.oleDbCommand.Connection = this.makeSqlDb.Connection;
-        IEnumerator enumerator = ((IEnumerable)this.dataGridView1.Rows).GetEnumerator();
-        while (enumerator.MoveNext())
+        try
         {
-            DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;
-            if (dataGridViewRow.Cells[1].Value != null)
+            this.oleDbCommand.Connection = this.makeSqlDb.Connection;
+            IEnumerator enumerator = ((IEnumerable)this.dataGridView1.Rows).GetEnumerator();
+            while (enumerator.MoveNext())
             {
-                this.oleDbCommand.CommandText = StringLookup.ara(239738112) + dataGridViewRow.Cells[0].Value.ToString() + StringLookup.ara(239731633) + dataGridViewRow.Cells[1].Value.ToString() + StringLookup.ara(239731633) + dataGridViewRow.Cells[2].Value.ToString() + StringLookup.ara(239758171) + dataGridViewRow.Cells[StringLookup.ara(239738307)].Value.ToString() + StringLookup.ara(239737489) + dataGridViewRow.Cells[3].Value + StringLookup.ara(239758171) + dataGridViewRow.Cells[4].Value + StringLookup.ara(239737516) + this.dateTimePicker1.Text + StringLookup.ara(239758171) + dataGridViewRow.Cells[StringLookup.ara(239761866)].Value + StringLookup.ara(239731642);
-                this.oleDbCommand.ExecuteNonQuery();
-                this.oleDbCommand.CommandText = StringLookup.ara(239737434) + dataGridViewRow.Cells[0].Value.ToString() + StringLookup.ara(239754065);
-                num = Convert.ToDouble(this.oleDbCommand.ExecuteScalar());
-                double num3 = Convert.ToDouble(dataGridViewRow.Cells[2].Value.ToString());
-                num2 = num - num3;
-                this.oleDbCommand.CommandText = StringLookup.ara(239731554) + num2.ToString() + StringLookup.ara(239754209) + dataGridViewRow.Cells[0].Value.ToString() + StringLookup.ara(239758348);
-                this.oleDbCommand.ExecuteNonQuery();
+                DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;
+                if (dataGridViewRow.Cells[1].Value != null)
+                {
+                    this.oleDbCommand.CommandText = StringLookup.ara(239738112) + EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239731633) + EscapeSql(dataGridViewRow.Cells[1].Value) + StringLookup.ara(239731633) + EscapeSql(dataGridViewRow.Cells[2].Value) + StringLookup.ara(239758171) + EscapeSql(dataGridViewRow.Cells[StringLookup.ara(239738307)].Value) + StringLookup.ara(239737489) + EscapeSql(dataGridViewRow.Cells[3].Value) + StringLookup.ara(239758171) + EscapeSql(dataGridViewRow.Cells[4].Value) + StringLookup.ara(239737516) + this.dateTimePicker1.Text + StringLookup.ara(239758171) + EscapeSql(dataGridViewRow.Cells[StringLookup.ara(239761866)].Value) + StringLookup.ara(239731642);
+                    this.oleDbCommand.ExecuteNonQuery();
+                    this.oleDbCommand.CommandText = StringLookup.ara(239737434) + EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239754065);
+                    num = Convert.ToDouble(this.oleDbCommand.ExecuteScalar());
+                    double num3 = Convert.ToDouble(dataGridViewRow.Cells[2].Value.ToString());
+                    num2 = num - num3;
+                    this.oleDbCommand.CommandText = StringLookup.ara(239731554) + num2.ToString() + StringLookup.ara(239754209) + EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239758348);
+                    this.oleDbCommand.ExecuteNonQuery();
+                }
             }
+            this.oleDbCommand.CommandText = StringLookup.ara(239737373) + this.label20.Text + StringLookup.ara(239758171) + this.dateTimePicker1.Value.ToShortDateString() + StringLookup.ara(239758171) + EscapeSql(this.textBox4.Text) + StringLookup.ara(239758207);
+            this.oleDbCommand.ExecuteNonQuery();
+            MessageBox.Show(StringLookup.ara(239737726));
         }
-        this.oleDbCommand.CommandText = StringLookup.ara(239737373) + this.label20.Text + StringLookup.ara(239758171) + this.dateTimePicker1.Value.ToShortDateString() + StringLookup.ara(239758171) + this.textBox4.Text + StringLookup.ara(239758207);
-        this.oleDbCommand.ExecuteNonQuery();
-        MessageBox.Show(StringLookup.ara(239737726));
-        this.makeSqlDb.Connection.Close();
+        finally
+        {
+            this.makeSqlDb.Connection.Close();
+        }
         this.button7.Enabled = false;
         this.button9.Visible = true;
+    }
+    // A value inside a quoted SQL literal, its quotes doubled.
+    private static string EscapeSql(object value)
+    {
+        return Convert.ToString(value).Replace("'", "''");
     }
     private void InvoiceForm3_Load(object sender, EventArgs e)
     {
@@ -344,10 +355,10 @@ public sealed class InvoiceForm3 : Form
         bool flag = false;
         while (!flag && this.dataGridView1.Rows.Count > 0)
         {
-            IEnumerator enumerator = ((IEnumerable)this.dataGridView1.Rows).GetEnumerator();
-            while (enumerator.MoveNext())
+            // From the last row up, so that a removal shifts no row still to be checked.
+            for (int index = this.dataGridView1.Rows.Count - 1; index >= 0; index--)
             {
-                DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;
+                DataGridViewRow dataGridViewRow = this.dataGridView1.Rows[index];
                 if (dataGridViewRow.Cells[1].Value != null && dataGridViewRow.Cells[0].Value != null)
                 {
                     flag = true;
@@ -388,7 +399,7 @@ public sealed class InvoiceForm3 : Form
         Font font2 = new Font(StringLookup.ara(239739346), 8.0f, FontStyle.Bold);
         Font font3 = new Font(StringLookup.ara(239739346), 10.0f, FontStyle.Bold);
         Brush black = Brushes.Black;
-        int num = e.PageBounds.Size.Height - 10;
+        int num = e.MarginBounds.Bottom;
         try
         {
             this.yourPosition.X = 30;
@@ -416,11 +427,12 @@ public sealed class InvoiceForm3 : Form
                 {
                     this.f = font2;
                 }
-                e.Graphics.DrawString(this.dataGridView1.Rows[this.druk].Cells[1].Value.ToString(), this.f, black, this.yourPosition);
+                // A row still empty, such as the one a product lookup adds, prints blank.
+                e.Graphics.DrawString(Convert.ToString(this.dataGridView1.Rows[this.druk].Cells[1].Value), this.f, black, this.yourPosition);
                 this.yourPosition.X = this.yourPosition.X + 250;
-                e.Graphics.DrawString(this.dataGridView1.Rows[this.druk].Cells[2].Value.ToString(), this.f, black, this.yourPosition);
+                e.Graphics.DrawString(Convert.ToString(this.dataGridView1.Rows[this.druk].Cells[2].Value), this.f, black, this.yourPosition);
                 this.yourPosition.X = this.yourPosition.X + 80;
-                e.Graphics.DrawString(this.dataGridView1.Rows[this.druk].Cells[StringLookup.ara(239738307)].Value.ToString(), this.f, black, this.yourPosition);
+                e.Graphics.DrawString(Convert.ToString(this.dataGridView1.Rows[this.druk].Cells[StringLookup.ara(239738307)].Value), this.f, black, this.yourPosition);
                 this.yourPosition.X = this.yourPosition.X + 80;
                 e.Graphics.DrawString(this.dataGridView1.Rows[this.druk].Cells[3].FormattedValue.ToString(), this.f, black, this.yourPosition);
                 this.yourPosition.X = this.yourPosition.X + 80;
@@ -430,21 +442,28 @@ public sealed class InvoiceForm3 : Form
                 this.yourPosition.Y = this.yourPosition.Y + 25;
                 this.yourPosition.X = 30;
                 this.druk++;
-                e.HasMorePages = (this.yourPosition.Y >= num);
             }
-            this.yourPosition.X = 50;
-            e.Graphics.DrawString(StringLookup.ara(239744315), font, black, this.yourPosition);
-            this.yourPosition.Y = this.yourPosition.Y + 25;
-            e.Graphics.DrawString(StringLookup.ara(239737625) + this.label15.Text + StringLookup.ara(239737655), font3, black, this.yourPosition);
-            this.yourPosition.Y = this.yourPosition.Y + 25;
-            e.Graphics.DrawString(StringLookup.ara(239737662) + this.label18.Text + StringLookup.ara(239737655), font2, black, this.yourPosition);
-            this.yourPosition.Y = this.yourPosition.Y + 25;
-            e.Graphics.DrawString(StringLookup.ara(239737044) + this.label20.Text + StringLookup.ara(239737655), font2, black, this.yourPosition);
-            e.HasMorePages = (this.yourPosition.Y >= num);
+            // The totals follow the last row; while rows are left, or they have no room below them,
+            // they wait for the next page.
+            e.HasMorePages = this.druk < this.dataGridView1.RowCount || this.yourPosition.Y + 75 >= num;
+            if (!e.HasMorePages)
+            {
+                this.yourPosition.X = 50;
+                e.Graphics.DrawString(StringLookup.ara(239744315), font, black, this.yourPosition);
+                this.yourPosition.Y = this.yourPosition.Y + 25;
+                e.Graphics.DrawString(StringLookup.ara(239737625) + this.label15.Text + StringLookup.ara(239737655), font3, black, this.yourPosition);
+                this.yourPosition.Y = this.yourPosition.Y + 25;
+                e.Graphics.DrawString(StringLookup.ara(239737662) + this.label18.Text + StringLookup.ara(239737655), font2, black, this.yourPosition);
+                this.yourPosition.Y = this.yourPosition.Y + 25;
+                e.Graphics.DrawString(StringLookup.ara(239737044) + this.label20.Text + StringLookup.ara(239737655), font2, black, this.yourPosition);
+            }
         }
         catch
         {
         }
+        font.Dispose();
+        font2.Dispose();
+        font3.Dispose();
     }
     private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
     {
@@ -458,7 +477,8 @@ public sealed class InvoiceForm3 : Form
                 }
                 else
                 {
-                    this.dataGridView1.Rows.RemoveAt(e.RowIndex);
+                    // The row goes once the edit has ended: removing it inside the edit is a reentrant call.
+                    this.BeginInvoke(new MethodInvoker(delegate { this.dataGridView1.Rows.RemoveAt(e.RowIndex); }));
                 }
             }
             catch
@@ -470,19 +490,25 @@ public sealed class InvoiceForm3 : Form
     {
         int index = this.dataGridView1.CurrentRow.Index;
         this.makeSqlDb.Connection.Open();
-        this.oleDbCommand.CommandText = StringLookup.ara(239738836) + this.dataGridView1.Rows[index].Cells[0].Value.ToString() + StringLookup.ara(239758348);
-        this.oleDbCommand.Connection = this.makeSqlDb.Connection;
-        OleDbDataReader oleDbDataReader = this.oleDbCommand.ExecuteReader();
-        while (oleDbDataReader.Read())
+        try
         {
-            this.dataGridView1.Rows[index].Cells[1].Value = oleDbDataReader[1];
-            this.dataGridView1.Rows[index].Cells[3].Value = oleDbDataReader[StringLookup.ara(239753014)];
-            this.dataGridView1.Rows[index].Cells[4].Value = oleDbDataReader[StringLookup.ara(239760009)];
-            this.dataGridView1.Rows[index].Cells[StringLookup.ara(239738307)].Value = oleDbDataReader[StringLookup.ara(239752967)];
-            this.dataGridView1.Rows[index].Cells[StringLookup.ara(239761866)].Value = oleDbDataReader[StringLookup.ara(239761866)];
+            this.oleDbCommand.CommandText = StringLookup.ara(239738836) + EscapeSql(this.dataGridView1.Rows[index].Cells[0].Value) + StringLookup.ara(239758348);
+            this.oleDbCommand.Connection = this.makeSqlDb.Connection;
+            OleDbDataReader oleDbDataReader = this.oleDbCommand.ExecuteReader();
+            while (oleDbDataReader.Read())
+            {
+                this.dataGridView1.Rows[index].Cells[1].Value = oleDbDataReader[1];
+                this.dataGridView1.Rows[index].Cells[3].Value = oleDbDataReader[StringLookup.ara(239753014)];
+                this.dataGridView1.Rows[index].Cells[4].Value = oleDbDataReader[StringLookup.ara(239760009)];
+                this.dataGridView1.Rows[index].Cells[StringLookup.ara(239738307)].Value = oleDbDataReader[StringLookup.ara(239752967)];
+                this.dataGridView1.Rows[index].Cells[StringLookup.ara(239761866)].Value = oleDbDataReader[StringLookup.ara(239761866)];
+            }
+            oleDbDataReader.Close();
         }
-        oleDbDataReader.Close();
-        this.makeSqlDb.Connection.Close();
+        finally
+        {
+            this.makeSqlDb.Connection.Close();
+        }
         if (this.dataGridView1.Rows[index].Cells[1].Value == null)
         {
             MessageBox.Show(StringLookup.ara(239730799));

@@ -74,7 +74,7 @@ namespace Calmelio_Ön_Muhasebe
 
             Brush brush1 = Brushes.Black; // Yazının Rengine atama yapıyoruz
 
-            int sayfa = (e.PageBounds.Size.Height) - 10;
+            int sayfa = e.MarginBounds.Bottom;
             try
             {
                 printPosition.X = 30;
@@ -94,12 +94,13 @@ namespace Calmelio_Ön_Muhasebe
                 {
                     if (rowFont != font1) rowFont = font1; else rowFont = boldFont1;
 
+                    // A row still empty, such as the one a product lookup adds, prints blank.
                     e.Graphics.DrawString(
-                    itemsGrid.Rows[printRowIndex].Cells[1].Value.ToString(), rowFont, brush1, printPosition);
+                    Convert.ToString(itemsGrid.Rows[printRowIndex].Cells[1].Value), rowFont, brush1, printPosition);
                     printPosition.X = printPosition.X + 250;
-                    e.Graphics.DrawString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760121)].Value.ToString(), rowFont, brush1, printPosition);
+                    e.Graphics.DrawString(Convert.ToString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760121)].Value), rowFont, brush1, printPosition);
                     printPosition.X = printPosition.X + 80;
-                    e.Graphics.DrawString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760108)].Value.ToString(), rowFont, brush1, printPosition);
+                    e.Graphics.DrawString(Convert.ToString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760108)].Value), rowFont, brush1, printPosition);
                     printPosition.X = printPosition.X + 80;
                     e.Graphics.DrawString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760016)].FormattedValue.ToString(), rowFont, brush1, printPosition);
                     printPosition.X = printPosition.X + 80;
@@ -109,23 +110,27 @@ namespace Calmelio_Ön_Muhasebe
                     printPosition.Y = printPosition.Y + 25; printPosition.X = 30;
 
                     printRowIndex++;
-                    e.HasMorePages = printPosition.Y >= sayfa;
                 }
 
-                //ÖZET
-                printPosition.X = 50;
+                //ÖZET: after the last row; while rows are left, or it has no room below them, on the next page
+                e.HasMorePages = printRowIndex < itemsGrid.RowCount || printPosition.Y + 75 >= sayfa;
+                if (!e.HasMorePages)
+                {
+                    printPosition.X = 50;
 
-                e.Graphics.DrawString(StringLookup.ara(239744315), font1, brush1, printPosition);
-                printPosition.Y = printPosition.Y + 25;
-                e.Graphics.DrawString(StringLookup.ara(239791959) + subtotalLabel.Text + StringLookup.ara(239737655), boldFont, brush1, printPosition);
-                printPosition.Y = printPosition.Y + 25; ;
-                e.Graphics.DrawString(StringLookup.ara(239791948) + taxTotalLabel.Text + StringLookup.ara(239737655), boldFont1, brush1, printPosition);
-                printPosition.Y = printPosition.Y + 25; ;
-                e.Graphics.DrawString(StringLookup.ara(239791973) + grandTotalLabel.Text + StringLookup.ara(239737655), boldFont1, brush1, printPosition);
-
-                e.HasMorePages = printPosition.Y >= sayfa;
+                    e.Graphics.DrawString(StringLookup.ara(239744315), font1, brush1, printPosition);
+                    printPosition.Y = printPosition.Y + 25;
+                    e.Graphics.DrawString(StringLookup.ara(239791959) + subtotalLabel.Text + StringLookup.ara(239737655), boldFont, brush1, printPosition);
+                    printPosition.Y = printPosition.Y + 25; ;
+                    e.Graphics.DrawString(StringLookup.ara(239791948) + taxTotalLabel.Text + StringLookup.ara(239737655), boldFont1, brush1, printPosition);
+                    printPosition.Y = printPosition.Y + 25; ;
+                    e.Graphics.DrawString(StringLookup.ara(239791973) + grandTotalLabel.Text + StringLookup.ara(239737655), boldFont1, brush1, printPosition);
+                }
             }
             catch { }
+            font1.Dispose();
+            boldFont1.Dispose();
+            boldFont.Dispose();
         }
 
         private void ItemsGrid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
@@ -134,7 +139,8 @@ namespace Calmelio_Ön_Muhasebe
             {
                 if (itemsGrid.CurrentRow.Cells[0].Value != null)
                     LoadProduct(itemsGrid.CurrentRow.Cells[0].Value.ToString());
-                else itemsGrid.Rows.RemoveAt(e.RowIndex);
+                // The row goes once the edit has ended: removing it inside the edit is a reentrant call.
+                else BeginInvoke(new MethodInvoker(delegate { itemsGrid.Rows.RemoveAt(e.RowIndex); }));
             }
         }
         private void LoadProduct(string code)
@@ -142,20 +148,26 @@ namespace Calmelio_Ön_Muhasebe
 
             int row = itemsGrid.CurrentRow.Index;
             mainForm.Connection.Open();
-            command.CommandText = StringLookup.ara(239738836) + EscapeQuotes(itemsGrid.Rows[row].Cells[0].Value.ToString()) + StringLookup.ara(239758348);
-            command.Connection = mainForm.Connection;
-            OleDbDataReader reader = command.ExecuteReader();
-            while (reader.Read())
+            try
             {
-                itemsGrid.Rows[row].Cells[StringLookup.ara(239760075)].Value = reader[1];
-                itemsGrid.Rows[row].Cells[StringLookup.ara(239760016)].Value = reader[StringLookup.ara(239753014)]; //fiyat
-                itemsGrid.Rows[row].Cells[StringLookup.ara(239760009)].Value = reader[StringLookup.ara(239760009)];// kousum 
-                itemsGrid.Rows[row].Cells[StringLookup.ara(239760108)].Value = reader[StringLookup.ara(239752967)];// birim 
-                itemsGrid.Rows[row].Cells[StringLookup.ara(239761866)].Value = reader[StringLookup.ara(239761866)];
-            }
+                command.CommandText = StringLookup.ara(239738836) + EscapeQuotes(itemsGrid.Rows[row].Cells[0].Value.ToString()) + StringLookup.ara(239758348);
+                command.Connection = mainForm.Connection;
+                OleDbDataReader reader = command.ExecuteReader();
+                while (reader.Read())
+                {
+                    itemsGrid.Rows[row].Cells[StringLookup.ara(239760075)].Value = reader[1];
+                    itemsGrid.Rows[row].Cells[StringLookup.ara(239760016)].Value = reader[StringLookup.ara(239753014)]; //fiyat
+                    itemsGrid.Rows[row].Cells[StringLookup.ara(239760009)].Value = reader[StringLookup.ara(239760009)];// kousum 
+                    itemsGrid.Rows[row].Cells[StringLookup.ara(239760108)].Value = reader[StringLookup.ara(239752967)];// birim 
+                    itemsGrid.Rows[row].Cells[StringLookup.ara(239761866)].Value = reader[StringLookup.ara(239761866)];
+                }
 
-            reader.Close();
-            mainForm.Connection.Close();
+                reader.Close();
+            }
+            finally
+            {
+                mainForm.Connection.Close();
+            }
 
             if (itemsGrid.Rows[row].Cells[StringLookup.ara(239760075)].Value == null)
             {
@@ -194,8 +206,10 @@ namespace Calmelio_Ön_Muhasebe
             while (say == 0 && itemsGrid.Rows.Count > 0)
             {
 
-                foreach (DataGridViewRow dr in itemsGrid.Rows)
+                // from the last row up, so that a removal shifts no row still to be checked
+                for (int index = itemsGrid.Rows.Count - 1; index >= 0; index--)
                 {
+                    DataGridViewRow dr = itemsGrid.Rows[index];
                     if (dr.Cells[1].Value == null || dr.Cells[0].Value == null)
                     {
                         itemsGrid.Rows.RemoveAt(dr.Index);
@@ -240,39 +254,45 @@ namespace Calmelio_Ön_Muhasebe
             double kousum = 0;
             double kousum2 = 0;
             mainForm.Connection.Open();
-            command.Connection = mainForm.Connection;
-
-            foreach (DataGridViewRow dr in itemsGrid.Rows)
+            try
             {
-                if (dr.Cells[1].Value != null)
+                command.Connection = mainForm.Connection;
+
+                foreach (DataGridViewRow dr in itemsGrid.Rows)
                 {
-                    command.CommandText =
-                        StringLookup.ara(239738112) + EscapeQuotes(dr.Cells[0].Value.ToString()) +
-                        StringLookup.ara(239731633) + EscapeQuotes(dr.Cells[1].Value.ToString()) + StringLookup.ara(239731633) + EscapeQuotes(dr.Cells[StringLookup.ara(239760121)].Value.ToString()) + StringLookup.ara(239758171) +
-                        EscapeQuotes(dr.Cells[StringLookup.ara(239760108)].Value.ToString()) + StringLookup.ara(239737489) + EscapeQuotes(Convert.ToString(dr.Cells[StringLookup.ara(239760016)].Value)) + StringLookup.ara(239758171) + EscapeQuotes(Convert.ToString(dr.Cells[StringLookup.ara(239760009)].Value)) + StringLookup.ara(239791890) +
-                        datePicker.Text + StringLookup.ara(239758171) + EscapeQuotes(Convert.ToString(dr.Cells[StringLookup.ara(239761866)].Value)) + StringLookup.ara(239731642);
-                    command.ExecuteNonQuery();
+                    if (dr.Cells[1].Value != null)
+                    {
+                        command.CommandText =
+                            StringLookup.ara(239738112) + EscapeQuotes(dr.Cells[0].Value.ToString()) +
+                            StringLookup.ara(239731633) + EscapeQuotes(dr.Cells[1].Value.ToString()) + StringLookup.ara(239731633) + EscapeQuotes(dr.Cells[StringLookup.ara(239760121)].Value.ToString()) + StringLookup.ara(239758171) +
+                            EscapeQuotes(dr.Cells[StringLookup.ara(239760108)].Value.ToString()) + StringLookup.ara(239737489) + EscapeQuotes(Convert.ToString(dr.Cells[StringLookup.ara(239760016)].Value)) + StringLookup.ara(239758171) + EscapeQuotes(Convert.ToString(dr.Cells[StringLookup.ara(239760009)].Value)) + StringLookup.ara(239791890) +
+                            datePicker.Text + StringLookup.ara(239758171) + EscapeQuotes(Convert.ToString(dr.Cells[StringLookup.ara(239761866)].Value)) + StringLookup.ara(239731642);
+                        command.ExecuteNonQuery();
 
-                    command.CommandText = StringLookup.ara(239737434) + EscapeQuotes(dr.Cells[0].Value.ToString()) + StringLookup.ara(239754065);
-                    kousum = Convert.ToDouble(command.ExecuteScalar());
+                        command.CommandText = StringLookup.ara(239737434) + EscapeQuotes(dr.Cells[0].Value.ToString()) + StringLookup.ara(239754065);
+                        kousum = Convert.ToDouble(command.ExecuteScalar());
 
-                    kousum2 = Convert.ToDouble(dr.Cells[StringLookup.ara(239760121)].Value.ToString());
+                        kousum2 = Convert.ToDouble(dr.Cells[StringLookup.ara(239760121)].Value.ToString());
 
-                    quantity = kousum + kousum2;
+                        quantity = kousum + kousum2;
 
-                    command.CommandText = StringLookup.ara(239731554) + quantity.ToString() + StringLookup.ara(239754209)
-                    + EscapeQuotes(dr.Cells[0].Value.ToString()) + StringLookup.ara(239758348);
-                    command.ExecuteNonQuery();
+                        command.CommandText = StringLookup.ara(239731554) + quantity.ToString() + StringLookup.ara(239754209)
+                        + EscapeQuotes(dr.Cells[0].Value.ToString()) + StringLookup.ara(239758348);
+                        command.ExecuteNonQuery();
+                    }
                 }
+
+                command.CommandText =
+                    StringLookup.ara(239791907) + grandTotalLabel.Text +
+                    StringLookup.ara(239758171) + datePicker.Value.ToShortDateString() + StringLookup.ara(239758171) + EscapeQuotes(noteTextBox.Text) + StringLookup.ara(239758207);
+                command.ExecuteNonQuery();
+
+                MessageBox.Show(StringLookup.ara(239791106));
             }
-
-            command.CommandText =
-                StringLookup.ara(239791907) + grandTotalLabel.Text +
-                StringLookup.ara(239758171) + datePicker.Value.ToShortDateString() + StringLookup.ara(239758171) + EscapeQuotes(noteTextBox.Text) + StringLookup.ara(239758207);
-            command.ExecuteNonQuery();
-
-            MessageBox.Show(StringLookup.ara(239791106));
-            mainForm.Connection.Close();
+            finally
+            {
+                mainForm.Connection.Close();
+            }
 
             saveButton.Enabled = false;
             newInvoiceButton.Visible = true;
