@@ -1103,7 +1103,11 @@ public sealed class InvoiceForm2 : Form
                 // Empty rows are removed before totals and items are written, so the header total
                 // and the item lines cover the same rows.
                 RemoveEmptyRows();
-                CalculateTotals();
+                if (!CalculateTotals())
+                    return;
+                // Totals taken as VAT-included are adjusted again, as the box shows them.
+                if (chkVatIncluded.Checked)
+                    chkVatIncluded_CheckedChanged(chkVatIncluded, EventArgs.Empty);
                 if (database.Connection.State == ConnectionState.Closed)
                     database.Connection.Open();
                 command.Connection = database.Connection;
@@ -1135,9 +1139,11 @@ public sealed class InvoiceForm2 : Form
                     + StringLookup.Get(239758207);
                 command.ExecuteNonQuery();
                 command.CommandText = StringLookup.Get(239731375);
-                // The id actually stored is read back and used for items and movement. The locally
-                // derived invoiceId is used only for the default document number.
+                // The id actually stored is read back and used for items and movement, and from now
+                // on as this invoice's id. The locally derived id gave only the default document
+                // number.
                 int savedId = Convert.ToInt32(command.ExecuteScalar());
+                invoiceId = savedId;
                 if (database.Connection.State == ConnectionState.Open)
                     database.Connection.Close();
                 // This is recorded so that editing this invoice again in the same session can
@@ -1158,7 +1164,9 @@ public sealed class InvoiceForm2 : Form
             // An existing invoice is saved by undoing it first. ReverseInvoice puts stock and
             // balance back, removes the old records and sets invoiceId to -1. The recursive Save
             // then takes the new-invoice branch, so the recursion is always exactly one level
-            // deep.
+            // deep. Totals that do not compute stop the save before anything is undone.
+            if (!CalculateTotals())
+                return;
             ReverseInvoice();
             Save();
         }
@@ -1225,13 +1233,13 @@ public sealed class InvoiceForm2 : Form
             database.Connection.Open();
         command.CommandText = StringLookup.Get(239731499) + EscapeSql(lblCustomerCode.Text) + StringLookup.Get(239758348);
         currentBalance = Convert.ToDouble(command.ExecuteScalar());
-        // The new balance starts from customerBalance, which was taken when the customer was
-        // chosen or set by ReverseInvoice. currentBalance is read here but not used in the sum.
+        // The new balance starts from currentBalance, the balance as stored now, which takes in
+        // any change made since the customer was chosen and the reversal of ReverseInvoice.
         // Example: 1000 plus a first-pair total of 250 gives 1250.
         if (invoiceType == StringLookup.Get(239762768) || invoiceType == StringLookup.Get(239762800))
-            newBalance = customerBalance + double.Parse(lblTotal.Text);
+            newBalance = currentBalance + double.Parse(lblTotal.Text);
         if (invoiceType == StringLookup.Get(239762755) || invoiceType == StringLookup.Get(239763453))
-            newBalance = customerBalance - double.Parse(lblTotal.Text);
+            newBalance = currentBalance - double.Parse(lblTotal.Text);
         string separator = StringLookup.Get(239758171);
         command.CommandText = StringLookup.Get(239730912) + EscapeSql(txtCustomerId.Text)
             + separator + EscapeSql(lblCustomerCode.Text)
@@ -1248,7 +1256,7 @@ public sealed class InvoiceForm2 : Form
             database.Connection.Close();
         // The old and new balance labels are filled only after a save. Printing before saving
         // shows whatever these labels already hold.
-        lblOldBalance.Text = customerBalance.ToString(StringLookup.Get(239738925));
+        lblOldBalance.Text = currentBalance.ToString(StringLookup.Get(239738925));
         lblNewBalance.Text = newBalance.ToString(StringLookup.Get(239738925));
     }
 
@@ -1258,10 +1266,9 @@ public sealed class InvoiceForm2 : Form
 
     private void dataGridView1_KeyDown(object sender, KeyEventArgs e)
     {
-        // F4 inside the grid reaches Save directly, without the empty-grid check used by the
-        // button and by the form's F4 handler.
+        // F4 inside the grid saves as the button does, with its empty-grid check.
         if (e.KeyCode == Keys.F4)
-            Save();
+            btnSave_Click(sender, e);
         if (e.KeyCode == Keys.Down)
         {
             try
@@ -1309,9 +1316,9 @@ public sealed class InvoiceForm2 : Form
     /// <summary>
     /// Rebuilds every row's net and gross amounts and the three total labels from the grid. Empty
     /// numeric cells are first filled with a default, so the parses below do not see null. Any
-    /// parse failure shows one message and leaves the labels as they were.
+    /// parse failure shows one message, leaves the labels as they were and returns false.
     /// </summary>
-    private void CalculateTotals()
+    private bool CalculateTotals()
     {
         try
         {
@@ -1354,10 +1361,12 @@ public sealed class InvoiceForm2 : Form
                     lblVatTotal.Text = (total - netTotal).ToString(format);
                 }
             }
+            return true;
         }
         catch
         {
             MessageBox.Show(StringLookup.Get(239730736), StringLookup.Get(239747838), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return false;
         }
     }
 
@@ -1370,17 +1379,18 @@ public sealed class InvoiceForm2 : Form
     }
 
     /// <summary>
-    /// Drops every row that lacks a code or a name. Removing a row shifts the later indexes, so
-    /// passes repeat. The outer loop ends when a pass finishes on a filled row or when the grid is
-    /// empty.
+    /// Drops every row that lacks a code or a name. A pass goes from the last row up, so that a
+    /// removal shifts no row still to be checked. The outer loop ends when a pass finishes on a
+    /// filled row or when the grid is empty.
     /// </summary>
     private void RemoveEmptyRows()
     {
         bool allFilled = false;
         while (!allFilled && dataGridView1.Rows.Count > 0)
         {
-            foreach (DataGridViewRow row in dataGridView1.Rows)
+            for (int index = dataGridView1.Rows.Count - 1; index >= 0; index--)
             {
+                DataGridViewRow row = dataGridView1.Rows[index];
                 if (row.Cells[1].Value != null && row.Cells[0].Value != null)
                     allFilled = true;
                 else
@@ -1593,17 +1603,17 @@ public sealed class InvoiceForm2 : Form
             row.Cells[1].Value = reader[1];
             row.Cells[3].Value = reader[StringLookup.Get(239752967)];
             row.Cells[StringLookup.Get(239761866)].Value = reader[StringLookup.Get(239761866)];
-            // Two invoice types always take one fixed price column. The later price-group checks
-            // are separate ifs, so a matching group still overrides that price.
+            // Two invoice types always take one fixed price column; the others take the column of
+            // the customer's price group.
             if (invoiceType == StringLookup.Get(239762755) || invoiceType == StringLookup.Get(239762800))
                 row.Cells[4].Value = reader[StringLookup.Get(239752412)];
             else if (priceGroup == StringLookup.Get(239752385))
                 row.Cells[4].Value = reader[StringLookup.Get(239752385)];
-            if (priceGroup == StringLookup.Get(239752436))
+            else if (priceGroup == StringLookup.Get(239752436))
                 row.Cells[4].Value = reader[StringLookup.Get(239752436)];
-            if (priceGroup == StringLookup.Get(239752443))
+            else if (priceGroup == StringLookup.Get(239752443))
                 row.Cells[4].Value = reader[StringLookup.Get(239752443)];
-            if (priceGroup == StringLookup.Get(239753014))
+            else if (priceGroup == StringLookup.Get(239753014))
                 row.Cells[4].Value = reader[StringLookup.Get(239753014)];
             // VAT comes from the product. Discount and the extra rate keep whatever the user
             // typed, or the default from CalculateTotals.
@@ -1705,7 +1715,8 @@ public sealed class InvoiceForm2 : Form
         headerPoint.X = x;
         if (withCaptions)
             graphics.DrawString(caption, font, brush, headerPoint);
-        graphics.DrawString(value.ToString(), font, brush, printPoint);
+        // Amounts not computed yet print blank.
+        graphics.DrawString(Convert.ToString(value), font, brush, printPoint);
     }
 
     /// <summary>
@@ -1772,8 +1783,8 @@ public sealed class InvoiceForm2 : Form
             DrawColumn(e.Graphics, font, brush, withCaptions, unitX, StringLookup.Get(239750795), row.Cells[3].Value);
             DrawColumn(e.Graphics, font, brush, withCaptions, priceX, StringLookup.Get(239761841), row.Cells[4].Value);
             DrawColumn(e.Graphics, font, brush, withCaptions, discountX, StringLookup.Get(239738667), row.Cells[5].Value);
-            DrawColumn(e.Graphics, font, brush, withCaptions, extraRateX, StringLookup.Get(239761776), row.Cells[8].Value);
-            DrawColumn(e.Graphics, font, brush, withCaptions, vatX, StringLookup.Get(239761751), row.Cells[9].Value);
+            DrawColumn(e.Graphics, font, brush, withCaptions, extraRateX, StringLookup.Get(239761776), row.Cells[9].Value);
+            DrawColumn(e.Graphics, font, brush, withCaptions, vatX, StringLookup.Get(239761751), row.Cells[8].Value);
             DrawColumn(e.Graphics, font, brush, withCaptions, netAmountX, StringLookup.Get(239738074), row.Cells[10].Value);
             DrawColumn(e.Graphics, font, brush, withCaptions, grossAmountX, StringLookup.Get(239751041), row.Cells[11].Value);
             printRow++;
@@ -1858,8 +1869,9 @@ public sealed class InvoiceForm2 : Form
                 catch
                 {
                     // If loading fails, for example because the code cell is empty, the whole row
-                    // is removed instead of being left half-filled.
-                    dataGridView1.Rows.RemoveAt(e.RowIndex);
+                    // is removed instead of being left half-filled, once the edit has ended:
+                    // removing it inside the edit is a reentrant call.
+                    BeginInvoke(new MethodInvoker(delegate { dataGridView1.Rows.RemoveAt(e.RowIndex); }));
                 }
             }
         }
