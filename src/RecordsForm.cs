@@ -158,32 +158,38 @@ public sealed class RecordsForm : Form
         if (canDelete)
         {
             this.database.Connection.Open();
-            this.command.Connection = this.database.Connection;
-            this.command.CommandText = StringLookup.ara(239758449) + this.recordsGrid.CurrentRow.Cells[6].Value + StringLookup.ara(239758348);
-            this.reader = this.command.ExecuteReader();
-            while (this.reader.Read())
+            try
             {
-                this.currentBalance = System.Convert.ToDouble(this.reader[StringLookup.ara(239747817)]);
+                this.command.Connection = this.database.Connection;
+                this.command.CommandText = StringLookup.ara(239758449) + this.recordsGrid.CurrentRow.Cells[6].Value + StringLookup.ara(239758348);
+                this.reader = this.command.ExecuteReader();
+                while (this.reader.Read())
+                {
+                    this.currentBalance = System.Convert.ToDouble(this.reader[StringLookup.ara(239747817)]);
+                }
+                this.reader.Close();
+                this.transactionType = this.recordsGrid.CurrentRow.Cells[5].Value.ToString();
+                this.amount = System.Convert.ToDouble(this.recordsGrid.CurrentRow.Cells[2].Value);
+                if (this.transactionType == StringLookup.ara(239755718) || this.transactionType == StringLookup.ara(239755617))
+                {
+                    this.newBalance = this.currentBalance + this.amount;
+                }
+                if (this.transactionType == StringLookup.ara(239755672) || this.transactionType == StringLookup.ara(239755689))
+                {
+                    this.newBalance = this.currentBalance - this.amount;
+                }
+                this.command.CommandText = StringLookup.ara(239747740) + this.newBalance + StringLookup.ara(239757877) + this.recordsGrid.CurrentRow.Cells[6].Value + StringLookup.ara(239758348);
+                this.command.ExecuteNonQuery();
+                this.command.CommandText = StringLookup.ara(239734350) + this.recordsGrid.CurrentRow.Cells[0].Value + StringLookup.ara(239758348);
+                this.command.ExecuteNonQuery();
+                this.command.CommandText = StringLookup.ara(239734277) + this.recordsGrid.CurrentRow.Cells[0].Value + StringLookup.ara(239758348);
+                this.command.ExecuteNonQuery();
+                MessageBox.Show(StringLookup.ara(239734312));
             }
-            this.reader.Close();
-            this.transactionType = this.recordsGrid.CurrentRow.Cells[5].Value.ToString();
-            this.amount = System.Convert.ToDouble(this.recordsGrid.CurrentRow.Cells[2].Value);
-            if (this.transactionType == StringLookup.ara(239755718) || this.transactionType == StringLookup.ara(239755617))
+            finally
             {
-                this.newBalance = this.currentBalance + this.amount;
+                this.database.Connection.Close();
             }
-            if (this.transactionType == StringLookup.ara(239755672) || this.transactionType == StringLookup.ara(239755689))
-            {
-                this.newBalance = this.currentBalance - this.amount;
-            }
-            this.command.CommandText = StringLookup.ara(239747740) + this.newBalance + StringLookup.ara(239757877) + this.recordsGrid.CurrentRow.Cells[6].Value + StringLookup.ara(239758348);
-            this.command.ExecuteNonQuery();
-            this.command.CommandText = StringLookup.ara(239734350) + this.recordsGrid.CurrentRow.Cells[0].Value + StringLookup.ara(239758348);
-            this.command.ExecuteNonQuery();
-            this.command.CommandText = StringLookup.ara(239734277) + this.recordsGrid.CurrentRow.Cells[0].Value + StringLookup.ara(239758348);
-            this.command.ExecuteNonQuery();
-            MessageBox.Show(StringLookup.ara(239734312));
-            this.database.Connection.Close();
         }
     }
 
