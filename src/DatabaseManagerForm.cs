@@ -410,12 +410,6 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
         }
     }
 
-    // A value inside a quoted SQL literal, its quotes doubled.
-    private static string SqlMetni(object deger)
-    {
-        return Convert.ToString(deger).Replace("'", "''");
-    }
-
     private void btngonder_Click_1(object sender, EventArgs e)
     {
 
@@ -438,7 +432,7 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
         {
             foreach (DataRow Satir in Dt.Rows)
             {
-                pbbilgi.CommandText = StringLookup.ara(239753195) + SqlMetni(Satir[StringLookup.ara(239753836)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752977)]) + "','" + SqlMetni(Satir[StringLookup.ara(239753772)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752967)]) + "','" + SqlMetni(Satir[StringLookup.ara(239753014)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760009)]) + "','" + SqlMetni(Satir[StringLookup.ara(239753005)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752412)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752385)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752436)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752443)]) + "')";
+                pbbilgi.CommandText = StringLookup.ara(239753195) + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753836)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752977)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753772)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752967)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753014)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760009)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753005)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752412)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752385)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752436)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752443)]) + "')";
                 pbbilgi.ExecuteNonQuery();
             }
         }
@@ -461,14 +455,14 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
         {
             foreach (DataRow Satir in Dt.Rows)
             {
-                pbbilgi.CommandText = StringLookup.ara(239752335) + SqlMetni(Satir[StringLookup.ara(239758388)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752218)]) + "','" + SqlMetni(Satir[StringLookup.ara(239752207)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760740)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760669)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760744)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760644)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760689)]) + "','" + SqlMetni(Satir[StringLookup.ara(239758761)]) + "','" + SqlMetni(Satir[StringLookup.ara(239747817)]) + "','" + SqlMetni(Satir[StringLookup.ara(239760016)]) + "')";
+                pbbilgi.CommandText = StringLookup.ara(239752335) + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239758388)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752218)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752207)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760740)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760669)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760744)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760644)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760689)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239758761)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239747817)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760016)]) + "')";
                 pbbilgi.ExecuteNonQuery();
 
                 pbbilgi.CommandText = StringLookup.ara(239752240);
 
                 int yonetId = Convert.ToInt32(pbbilgi.ExecuteScalar());
 
-                pbbilgi.CommandText = StringLookup.ara(239752670) + yonetId + "','" + SqlMetni(Satir[StringLookup.ara(239758388)]) + StringLookup.ara(239752591) + SqlMetni(Satir[StringLookup.ara(239747817)]) + "','" + dptarih.Text + "')";
+                pbbilgi.CommandText = StringLookup.ara(239752670) + yonetId + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239758388)]) + StringLookup.ara(239752591) + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239747817)]) + "','" + dptarih.Text + "')";
                 pbbilgi.ExecuteNonQuery();
 
             }
@@ -561,7 +555,7 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
             try
             {
                 pbbilgi.Connection = sistembaglanti;
-                pbbilgi.CommandText = StringLookup.ara(239752483) + SqlMetni(txtveritabani.Text) + "')";
+                pbbilgi.CommandText = StringLookup.ara(239752483) + InvoiceForm2.EscapeSql(txtveritabani.Text) + "')";
                 pbbilgi.ExecuteNonQuery();
             }
             finally
@@ -578,7 +572,7 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
         localbaglanti.Open();
         try
         {
-            pbbilgi.CommandText = StringLookup.ara(239751845) + SqlMetni(cmbsilfirma.Text) + StringLookup.ara(239758348);
+            pbbilgi.CommandText = StringLookup.ara(239751845) + InvoiceForm2.EscapeSql(cmbsilfirma.Text) + StringLookup.ara(239758348);
             pbbilgi.Connection = localbaglanti;
             pbbilgi.ExecuteNonQuery();
         }

@@ -166,7 +166,7 @@ public sealed class InvoiceForm2 : Form
     /// Doubles single quotes so that a value can sit inside a quoted SQL literal. Null becomes an
     /// empty string.
     /// </summary>
-    private static string EscapeSql(object value)
+    internal static string EscapeSql(object value)
     {
         return value == null ? string.Empty : value.ToString().Replace("'", "''");
     }

@@ -276,17 +276,17 @@ public sealed class InvoiceForm3 : Form
                 DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;
                 if (dataGridViewRow.Cells[1].Value != null)
                 {
-                    this.oleDbCommand.CommandText = StringLookup.ara(239738112) + EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239731633) + EscapeSql(dataGridViewRow.Cells[1].Value) + StringLookup.ara(239731633) + EscapeSql(dataGridViewRow.Cells[2].Value) + StringLookup.ara(239758171) + EscapeSql(dataGridViewRow.Cells[StringLookup.ara(239738307)].Value) + StringLookup.ara(239737489) + EscapeSql(dataGridViewRow.Cells[3].Value) + StringLookup.ara(239758171) + EscapeSql(dataGridViewRow.Cells[4].Value) + StringLookup.ara(239737516) + this.dateTimePicker1.Text + StringLookup.ara(239758171) + EscapeSql(dataGridViewRow.Cells[StringLookup.ara(239761866)].Value) + StringLookup.ara(239731642);
+                    this.oleDbCommand.CommandText = StringLookup.ara(239738112) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239731633) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[1].Value) + StringLookup.ara(239731633) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[2].Value) + StringLookup.ara(239758171) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[StringLookup.ara(239738307)].Value) + StringLookup.ara(239737489) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[3].Value) + StringLookup.ara(239758171) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[4].Value) + StringLookup.ara(239737516) + this.dateTimePicker1.Text + StringLookup.ara(239758171) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[StringLookup.ara(239761866)].Value) + StringLookup.ara(239731642);
                     this.oleDbCommand.ExecuteNonQuery();
-                    this.oleDbCommand.CommandText = StringLookup.ara(239737434) + EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239754065);
+                    this.oleDbCommand.CommandText = StringLookup.ara(239737434) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239754065);
                     num = Convert.ToDouble(this.oleDbCommand.ExecuteScalar());
                     double num3 = Convert.ToDouble(dataGridViewRow.Cells[2].Value.ToString());
                     num2 = num - num3;
-                    this.oleDbCommand.CommandText = StringLookup.ara(239731554) + num2.ToString() + StringLookup.ara(239754209) + EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239758348);
+                    this.oleDbCommand.CommandText = StringLookup.ara(239731554) + num2.ToString() + StringLookup.ara(239754209) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239758348);
                     this.oleDbCommand.ExecuteNonQuery();
                 }
             }
-            this.oleDbCommand.CommandText = StringLookup.ara(239737373) + this.label20.Text + StringLookup.ara(239758171) + this.dateTimePicker1.Value.ToShortDateString() + StringLookup.ara(239758171) + EscapeSql(this.textBox4.Text) + StringLookup.ara(239758207);
+            this.oleDbCommand.CommandText = StringLookup.ara(239737373) + this.label20.Text + StringLookup.ara(239758171) + this.dateTimePicker1.Value.ToShortDateString() + StringLookup.ara(239758171) + InvoiceForm2.EscapeSql(this.textBox4.Text) + StringLookup.ara(239758207);
             this.oleDbCommand.ExecuteNonQuery();
             MessageBox.Show(StringLookup.ara(239737726));
         }
@@ -296,11 +296,6 @@ public sealed class InvoiceForm3 : Form
         }
         this.button7.Enabled = false;
         this.button9.Visible = true;
-    }
-    // A value inside a quoted SQL literal, its quotes doubled.
-    private static string EscapeSql(object value)
-    {
-        return Convert.ToString(value).Replace("'", "''");
     }
     private void InvoiceForm3_Load(object sender, EventArgs e)
     {
@@ -492,7 +487,7 @@ public sealed class InvoiceForm3 : Form
         this.makeSqlDb.Connection.Open();
         try
         {
-            this.oleDbCommand.CommandText = StringLookup.ara(239738836) + EscapeSql(this.dataGridView1.Rows[index].Cells[0].Value) + StringLookup.ara(239758348);
+            this.oleDbCommand.CommandText = StringLookup.ara(239738836) + InvoiceForm2.EscapeSql(this.dataGridView1.Rows[index].Cells[0].Value) + StringLookup.ara(239758348);
             this.oleDbCommand.Connection = this.makeSqlDb.Connection;
             OleDbDataReader oleDbDataReader = this.oleDbCommand.ExecuteReader();
             while (oleDbDataReader.Read())
