@@ -8,19 +8,19 @@ using System.Security.Cryptography;
 
 public sealed class ChangePasswordForm : Form
 {
-    string _Username;
-    string _NewPassword;
+    string storedHash;
+    string newPasswordHash;
 
-    Label lblUserName;
-    Label lblOldPassword;
+    Label lblCurrentPassword;
     Label lblNewPassword;
-    TextBox txtUserName;
-    TextBox txtOldPassword;
+    Label lblConfirmPassword;
+    TextBox txtCurrentPassword;
     TextBox txtNewPassword;
+    TextBox txtConfirmPassword;
     Button btnTamam;
 
     MainForm3 user = new MainForm3();
-    OleDbConnection abl = new OleDbConnection(StringLookup.ara(239741221));
+    OleDbConnection connection = new OleDbConnection(StringLookup.ara(239741221));
     IContainer components = null;
 
     public ChangePasswordForm()
@@ -30,9 +30,9 @@ public sealed class ChangePasswordForm : Form
 
     void btnTamam_Click(object sender, EventArgs e)
     {
-        _Username = GetMd5Hash();
+        storedHash = ReadStoredHash();
 
-        if (MD5Encrypt(txtUserName.Text) == _Username && txtOldPassword.Text == txtNewPassword.Text)
+        if (HashPassword(txtCurrentPassword.Text) == storedHash && txtNewPassword.Text == txtConfirmPassword.Text)
         {
             ChangeUserPassword();
             MessageBox.Show("Şifre başarıyla değiştirildi.");
@@ -42,39 +42,39 @@ public sealed class ChangePasswordForm : Form
             MessageBox.Show("Şifre Uyuşmuyor!");
     }
 
-    string GetMd5Hash()
+    string ReadStoredHash()
     {
-        abl.Open();
-        OleDbCommand cmd = new OleDbCommand("SELECT KULLANICIADI FROM Kullanicilar", abl);
-        string UN = Convert.ToString(cmd.ExecuteScalar());
-        abl.Close();
+        connection.Open();
+        OleDbCommand command = new OleDbCommand("SELECT KULLANICIADI FROM Kullanicilar", connection);
+        string hash = Convert.ToString(command.ExecuteScalar());
+        connection.Close();
 
-        return UN;
+        return hash;
     }
 
-    string MD5Encrypt(string str)
+    string HashPassword(string text)
     {
-        byte[] temp = Encoding.ASCII.GetBytes(str);
+        byte[] bytes = Encoding.ASCII.GetBytes(text);
         MD5 md5 = MD5.Create();
-        byte[] hash = md5.ComputeHash(temp);
-        StringBuilder s = new StringBuilder();
+        byte[] hash = md5.ComputeHash(bytes);
+        StringBuilder builder = new StringBuilder();
         for (int i = 0; i < hash.Length; i++)
         {
-            s.Append(hash[i].ToString("X2"));
+            builder.Append(hash[i].ToString("X2"));
         }
 
-        return s.ToString();
+        return builder.ToString();
     }
 
     void ChangeUserPassword()
     {
-        _NewPassword = MD5Encrypt(txtOldPassword.Text);
-        abl.Open();
-        OleDbCommand MyCom = new OleDbCommand("UPDATE KULLANICILAR SET KULLANICIADI = ?", abl);
-        MyCom.Parameters.AddWithValue("?", _NewPassword);
-        MyCom.ExecuteNonQuery();
-        MyCom.Dispose();
-        abl.Close();
+        newPasswordHash = HashPassword(txtNewPassword.Text);
+        connection.Open();
+        OleDbCommand command = new OleDbCommand("UPDATE KULLANICILAR SET KULLANICIADI = ?", connection);
+        command.Parameters.AddWithValue("?", newPasswordHash);
+        command.ExecuteNonQuery();
+        command.Dispose();
+        connection.Close();
     }
 
     protected override void Dispose(bool disposing)
@@ -89,53 +89,53 @@ public sealed class ChangePasswordForm : Form
     void InitializeComponent()
     {
         ComponentResourceManager resources = new ComponentResourceManager(typeof(ChangePasswordForm));
-        lblUserName = new Label();
-        lblOldPassword = new Label();
+        lblCurrentPassword = new Label();
         lblNewPassword = new Label();
-        txtUserName = new TextBox();
-        txtOldPassword = new TextBox();
+        lblConfirmPassword = new Label();
+        txtCurrentPassword = new TextBox();
         txtNewPassword = new TextBox();
+        txtConfirmPassword = new TextBox();
         btnTamam = new Button();
         this.SuspendLayout();
-        lblUserName.AutoSize = true;
-        lblUserName.Location = new Point(30, 32);
-        lblUserName.Margin = new Padding(2, 0, 2, 0);
-        lblUserName.Name = StringLookup.ara(239759152);
-        lblUserName.Size = new Size(54, 13);
-        lblUserName.TabIndex = 0;
-        lblUserName.Text = StringLookup.ara(239740915);
-        lblOldPassword.AutoSize = true;
-        lblOldPassword.Location = new Point(30, 63);
-        lblOldPassword.Margin = new Padding(2, 0, 2, 0);
-        lblOldPassword.Name = StringLookup.ara(239759123);
-        lblOldPassword.Size = new Size(55, 13);
-        lblOldPassword.TabIndex = 1;
-        lblOldPassword.Text = StringLookup.ara(239740822);
+        lblCurrentPassword.AutoSize = true;
+        lblCurrentPassword.Location = new Point(30, 32);
+        lblCurrentPassword.Margin = new Padding(2, 0, 2, 0);
+        lblCurrentPassword.Name = StringLookup.ara(239759152);
+        lblCurrentPassword.Size = new Size(54, 13);
+        lblCurrentPassword.TabIndex = 0;
+        lblCurrentPassword.Text = StringLookup.ara(239740915);
         lblNewPassword.AutoSize = true;
-        lblNewPassword.Location = new Point(30, 93);
+        lblNewPassword.Location = new Point(30, 63);
         lblNewPassword.Margin = new Padding(2, 0, 2, 0);
-        lblNewPassword.Name = StringLookup.ara(239759179);
-        lblNewPassword.Size = new Size(89, 13);
-        lblNewPassword.TabIndex = 2;
-        lblNewPassword.Text = StringLookup.ara(239740853);
-        txtUserName.Location = new Point(127, 29);
-        txtUserName.Margin = new Padding(2, 2, 2, 2);
-        txtUserName.Name = StringLookup.ara(239740766);
-        txtUserName.PasswordChar = '*';
-        txtUserName.Size = new Size(116, 20);
-        txtUserName.TabIndex = 3;
-        txtOldPassword.Location = new Point(127, 60);
-        txtOldPassword.Margin = new Padding(2, 2, 2, 2);
-        txtOldPassword.Name = StringLookup.ara(239740747);
-        txtOldPassword.PasswordChar = '*';
-        txtOldPassword.Size = new Size(116, 20);
-        txtOldPassword.TabIndex = 4;
-        txtNewPassword.Location = new Point(127, 91);
+        lblNewPassword.Name = StringLookup.ara(239759123);
+        lblNewPassword.Size = new Size(55, 13);
+        lblNewPassword.TabIndex = 1;
+        lblNewPassword.Text = StringLookup.ara(239740822);
+        lblConfirmPassword.AutoSize = true;
+        lblConfirmPassword.Location = new Point(30, 93);
+        lblConfirmPassword.Margin = new Padding(2, 0, 2, 0);
+        lblConfirmPassword.Name = StringLookup.ara(239759179);
+        lblConfirmPassword.Size = new Size(89, 13);
+        lblConfirmPassword.TabIndex = 2;
+        lblConfirmPassword.Text = StringLookup.ara(239740853);
+        txtCurrentPassword.Location = new Point(127, 29);
+        txtCurrentPassword.Margin = new Padding(2, 2, 2, 2);
+        txtCurrentPassword.Name = StringLookup.ara(239740766);
+        txtCurrentPassword.PasswordChar = '*';
+        txtCurrentPassword.Size = new Size(116, 20);
+        txtCurrentPassword.TabIndex = 3;
+        txtNewPassword.Location = new Point(127, 60);
         txtNewPassword.Margin = new Padding(2, 2, 2, 2);
-        txtNewPassword.Name = StringLookup.ara(239740772);
+        txtNewPassword.Name = StringLookup.ara(239740747);
         txtNewPassword.PasswordChar = '*';
         txtNewPassword.Size = new Size(116, 20);
-        txtNewPassword.TabIndex = 5;
+        txtNewPassword.TabIndex = 4;
+        txtConfirmPassword.Location = new Point(127, 91);
+        txtConfirmPassword.Margin = new Padding(2, 2, 2, 2);
+        txtConfirmPassword.Name = StringLookup.ara(239740772);
+        txtConfirmPassword.PasswordChar = '*';
+        txtConfirmPassword.Size = new Size(116, 20);
+        txtConfirmPassword.TabIndex = 5;
         btnTamam.Location = new Point(169, 133);
         btnTamam.Margin = new Padding(2, 2, 2, 2);
         btnTamam.Name = StringLookup.ara(239758991);
@@ -148,12 +148,12 @@ public sealed class ChangePasswordForm : Form
         this.AutoScaleMode = AutoScaleMode.Font;
         this.ClientSize = new Size(272, 169);
         this.Controls.Add(btnTamam);
+        this.Controls.Add(txtConfirmPassword);
         this.Controls.Add(txtNewPassword);
-        this.Controls.Add(txtOldPassword);
-        this.Controls.Add(txtUserName);
+        this.Controls.Add(txtCurrentPassword);
+        this.Controls.Add(lblConfirmPassword);
         this.Controls.Add(lblNewPassword);
-        this.Controls.Add(lblOldPassword);
-        this.Controls.Add(lblUserName);
+        this.Controls.Add(lblCurrentPassword);
         this.FormBorderStyle = FormBorderStyle.FixedSingle;
         this.Icon = (Icon)resources.GetObject(StringLookup.ara(239758500));
         this.Margin = new Padding(2, 2, 2, 2);
