@@ -7,12 +7,12 @@ using System.Windows.Forms;
 
 public sealed class RecordsForm2 : Form
 {
-    string _Query;
+    string query;
     OleDbDataReader dr;
-    double Tutar1;
-    double Tutar2;
-    double Tutar3;
-    string _islemCinsi;
+    double balance;
+    double newBalance;
+    double amount;
+    string entryKind;
 
     Button btnList;
     DateTimePicker dtpEnd;
@@ -26,7 +26,7 @@ public sealed class RecordsForm2 : Form
     Label lblInfo;
     ToolStripMenuItem selectMenuItem;
 
-    MainForm3 user = new MainForm3();
+    MainForm3 database = new MainForm3();
     OleDbCommand cmd = new OleDbCommand();
     IContainer components = null;
 
@@ -41,28 +41,27 @@ public sealed class RecordsForm2 : Form
         {
             if (MessageBox.Show("Kayıt silinecek. Onaylıyor musunuz?", "Hesap Karti", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                user.Connection.Open();
-                cmd.Connection = user.Connection;
+                database.Connection.Open();
+                cmd.Connection = database.Connection;
                 // The balance change and the deletes stand or fall together.
-                cmd.Transaction = user.Connection.BeginTransaction();
+                cmd.Transaction = database.Connection.BeginTransaction();
                 cmd.Parameters.Clear();
                 cmd.CommandText = "SELECT * FROM HESAPKARTI WHERE HESAPKARTI.ADI = ?";
                 cmd.Parameters.AddWithValue("?", dgw.CurrentRow.Cells[1].Value);
                 dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
-                    Tutar1 = Convert.ToDouble(dr["BAKIYE"]);
+                    balance = Convert.ToDouble(dr["BAKIYE"]);
                 }
                 dr.Close();
-                _islemCinsi = dgw.CurrentRow.Cells[8].Value.ToString();
-                Tutar3 = Convert.ToDouble(dgw.CurrentRow.Cells[4].Value);
-                if (_islemCinsi == "A") Tutar2 = Tutar1 + Tutar3;
-                if (_islemCinsi == "B") Tutar2 = Tutar1 - Tutar3;
-                OleDbCommand updateCommand = cmd;
-                updateCommand.Parameters.Clear();
-                updateCommand.CommandText = "UPDATE HESAPKARTI SET BAKIYE = ? WHERE HESAPKARTI.ADI = ?";
-                updateCommand.Parameters.AddWithValue("?", Tutar2);
-                updateCommand.Parameters.AddWithValue("?", dgw.CurrentRow.Cells[1].Value);
+                entryKind = dgw.CurrentRow.Cells[8].Value.ToString();
+                amount = Convert.ToDouble(dgw.CurrentRow.Cells[4].Value);
+                if (entryKind == "A") newBalance = balance + amount;
+                if (entryKind == "B") newBalance = balance - amount;
+                cmd.Parameters.Clear();
+                cmd.CommandText = "UPDATE HESAPKARTI SET BAKIYE = ? WHERE HESAPKARTI.ADI = ?";
+                cmd.Parameters.AddWithValue("?", newBalance);
+                cmd.Parameters.AddWithValue("?", dgw.CurrentRow.Cells[1].Value);
                 cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
                 cmd.CommandText = "DELETE FROM MUHASEBEFISI WHERE MUHASEBEFISI.ID = ?";
@@ -73,7 +72,7 @@ public sealed class RecordsForm2 : Form
                 cmd.Parameters.AddWithValue("?", dgw.CurrentRow.Cells[0].Value);
                 cmd.ExecuteNonQuery();
                 cmd.Transaction.Commit();
-                user.Connection.Close();
+                database.Connection.Close();
                 MessageBox.Show("Kayıt silinmiştir.");
             }
         }
@@ -81,16 +80,16 @@ public sealed class RecordsForm2 : Form
         {
             // Closing before the commit takes the balance change back.
             if (dr != null) dr.Close();
-            user.Connection.Close();
+            database.Connection.Close();
             MessageBox.Show("Seçilen fis alış veya satış ile kapatılmıştır.Silmek için Alışlarbölümnden veya satışlar bölümünden silmeniz gerekmektedir !", "Hesap Karti", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
     }
 
     void ListButton_Click(object sender, EventArgs e)
     {
-        _Query = StringLookup.ara(239739919) + dtpStart.Text + StringLookup.ara(239740355) + dtpEnd.Text + StringLookup.ara(239740392);
-        user.Connection.Open();
-        OleDbDataAdapter adapter = new OleDbDataAdapter(_Query, user.Connection);
+        query = StringLookup.ara(239739919) + dtpStart.Text + StringLookup.ara(239740355) + dtpEnd.Text + StringLookup.ara(239740392);
+        database.Connection.Open();
+        OleDbDataAdapter adapter = new OleDbDataAdapter(query, database.Connection);
         DataSet dataSet = new DataSet();
         try
         {
@@ -98,7 +97,7 @@ public sealed class RecordsForm2 : Form
         }
         finally
         {
-            user.Connection.Close();
+            database.Connection.Close();
         }
         dgw.DataSource = dataSet.Tables[0];
         dgw.Columns[0].Visible = false;
@@ -120,16 +119,16 @@ public sealed class RecordsForm2 : Form
         dgw.Columns[8].Width = 125;
     }
 
-    void RadioButton_CheckedChanged(object sender, EventArgs e)
+    void FilterButton_Click(object sender, EventArgs e)
     {
-        if (comboBox1.Text == "TÜMÜ") _Query = "SELECT * FROM MUHASEBEFISI ORDER BY TARIH DESC";
-        if (comboBox1.Text == "ALIŞLAR") _Query = "SELECT * FROM MUHASEBEFISI WHERE FISCINS = 'ALIŞLAR'";
-        if (comboBox1.Text == "SATIŞLAR") _Query = "SELECT * FROM MUHASEBEFISI WHERE FISCINS = 'SATIŞLAR'";
-        OleDbDataAdapter adapter = new OleDbDataAdapter(_Query, user.Connection);
+        if (comboBox1.Text == "TÜMÜ") query = "SELECT * FROM MUHASEBEFISI ORDER BY TARIH DESC";
+        if (comboBox1.Text == "ALIŞLAR") query = "SELECT * FROM MUHASEBEFISI WHERE FISCINS = 'ALIŞLAR'";
+        if (comboBox1.Text == "SATIŞLAR") query = "SELECT * FROM MUHASEBEFISI WHERE FISCINS = 'SATIŞLAR'";
+        OleDbDataAdapter adapter = new OleDbDataAdapter(query, database.Connection);
         DataSet dataSet = new DataSet();
-        user.Connection.Open();
+        database.Connection.Open();
         adapter.Fill(dataSet);
-        user.Connection.Close();
+        database.Connection.Close();
         dgw.DataSource = dataSet.Tables[0];
         dgw.Columns[0].Visible = false;
         dgw.Columns[1].Visible = false;
@@ -153,10 +152,10 @@ public sealed class RecordsForm2 : Form
     void SelectButton_Click(object sender, EventArgs e)
     {
         if (dgw.CurrentRow == null) return;
-        string _Cins = dgw.CurrentRow.Cells[8].Value.ToString();
-        int _ID = Convert.ToInt32(dgw.CurrentRow.Cells[0].Value);
-        EntryForm vw = new EntryForm(_Cins, _ID);
-        vw.Show();
+        string kind = dgw.CurrentRow.Cells[8].Value.ToString();
+        int id = Convert.ToInt32(dgw.CurrentRow.Cells[0].Value);
+        EntryForm entryForm = new EntryForm(kind, id);
+        entryForm.Show();
     }
 
     protected override void Dispose(bool disposing)
@@ -272,7 +271,7 @@ public sealed class RecordsForm2 : Form
         btnFilter.TabIndex = 8;
         btnFilter.Text = StringLookup.ara(239739810);
         btnFilter.UseVisualStyleBackColor = true;
-        btnFilter.Click += new EventHandler(RadioButton_CheckedChanged);
+        btnFilter.Click += new EventHandler(FilterButton_Click);
         lblInfo.AutoSize = true;
         lblInfo.Location = new Point(609, 64);
         lblInfo.Margin = new Padding(2, 0, 2, 0);

@@ -14,7 +14,7 @@ public class VoucherTests
         RecordsForm2 form = new RecordsForm2();
         form.Show();
         UI.Field<ComboBox>(form, "comboBox1").Text = kind;
-        UI.Click(form, "RadioButton_CheckedChanged");
+        UI.Click(form, "FilterButton_Click");
         return form;
     }
 
@@ -59,7 +59,7 @@ public class VoucherTests
                 Assert.Equal(2, UI.Answering(DialogResult.Yes, () => UI.Click(form, "RemoveButton_Click")).Count);
 
                 UI.Field<ComboBox>(form, "comboBox1").Text = "ALIŞLAR";
-                UI.Click(form, "RadioButton_CheckedChanged");
+                UI.Click(form, "FilterButton_Click");
                 Assert.Equal(2, UI.Answering(DialogResult.Yes, () => UI.Click(form, "RemoveButton_Click")).Count);
                 Assert.Equal(new[] { "2000", "5000" }, folder.Query("SELECT CAST(BAKIYE AS INTEGER) FROM HESAPKARTI ORDER BY ID"));
                 Assert.Equal(2, folder.Query("SELECT * FROM MUHASEBEFISI").Count);
