@@ -8,14 +8,14 @@ using System.Drawing.Printing;
 
 public sealed class DataQueryForm : Form
 {
-    String Sorgu;
-    MainForm3 DB = new MainForm3();
+    String query;
+    MainForm3 database = new MainForm3();
     PrintDocument document = new PrintDocument();    
     private DataTable dt = new DataTable();
-    int k;
-    int g;
-    Font Reg;
-    Point Nokta;
+    int printRowIndex;
+    int printColumnIndex;
+    Font rowFont;
+    Point printPosition;
     private IContainer components = null;
 
     private ComboBox comboBox1;
@@ -27,14 +27,14 @@ public sealed class DataQueryForm : Form
     private Label label1;
     private Button button1;
     private Label label2;
-    private TextBox aciTarih;
-    private TextBox kapatTarih;
-    private TextBox bas;
-    private TextBox bit;
-    private Label iL;
-    private Label iLçe;
-    private Label adres;
-    private Label eposta;
+    private TextBox value1TextBox;
+    private TextBox value2TextBox;
+    private TextBox value3TextBox;
+    private TextBox value4TextBox;
+    private Label caption1Label;
+    private Label caption2Label;
+    private Label caption3Label;
+    private Label caption4Label;
 
     public DataQueryForm()
     {
@@ -44,113 +44,113 @@ public sealed class DataQueryForm : Form
 
     private void button3_Click(object sender, EventArgs e)
     {
-        if (checkBox1.Checked) Sorgu = textBox1.Text; else if (comboBox1.Text != string.Empty) { Sorgu = Cari(comboBox1.Text); } else return;
-        Sorgu = Sorgu.Replace("KoyUcret1", aciTarih.Text);
-        Sorgu = Sorgu.Replace("KoyUcret2", kapatTarih.Text);
-        Sorgu = Sorgu.Replace("KoyUcret3", bas.Text);
-        Sorgu = Sorgu.Replace("KoyUcret4", bit.Text);
+        if (checkBox1.Checked) query = textBox1.Text; else if (comboBox1.Text != string.Empty) { query = ReadSavedQuery(comboBox1.Text); } else return;
+        query = query.Replace("KoyUcret1", value1TextBox.Text);
+        query = query.Replace("KoyUcret2", value2TextBox.Text);
+        query = query.Replace("KoyUcret3", value3TextBox.Text);
+        query = query.Replace("KoyUcret4", value4TextBox.Text);
         try
         {
-            OleDbDataAdapter da = new OleDbDataAdapter(Sorgu, DB.Connection);
+            OleDbDataAdapter adapter = new OleDbDataAdapter(query, database.Connection);
             DataTable dt = new DataTable();
-            da.Fill(dt);
+            adapter.Fill(dt);
             dataGridView1.DataSource = dt;
         }
-        catch (Exception t) { MessageBox.Show(t.Message); }
+        catch (Exception ex) { MessageBox.Show(ex.Message); }
     }
 
     private void button2_Click(object sender, EventArgs e)
     {
-        NoteForm f = new NoteForm();
-        f.Show();
+        NoteForm noteForm = new NoteForm();
+        noteForm.Show();
         this.Close();
     }
 
-    private void RaporSatisSrgl_Load(object sender, EventArgs e)
+    private void DataQueryForm_Load(object sender, EventArgs e)
     {
-        OleDbDataAdapter a = new OleDbDataAdapter(@"SELECT Unvan From BilgiAyar", DB.Connection);
-        a.Fill(dt);
+        OleDbDataAdapter adapter = new OleDbDataAdapter(@"SELECT Unvan From BilgiAyar", database.Connection);
+        adapter.Fill(dt);
         foreach (DataRow dr in dt.Rows)
         {
             comboBox1.Items.Add(dr["Unvan"].ToString());
         }
     }
 
-    string Cari(string I)
+    string ReadSavedQuery(string name)
     {
-        DB.Connection.Open();
-        OleDbCommand baglan = new OleDbCommand(@"SELECT Sorgu FROM Sorgular WHERE Ad=?", DB.Connection);
-        baglan.Parameters.AddWithValue("@Ad", I);
-        string sonucc = Convert.ToString(baglan.ExecuteScalar());
-        DB.Connection.Close();
-        return sonucc.Replace("İ", "'");
+        database.Connection.Open();
+        OleDbCommand command = new OleDbCommand(@"SELECT Sorgu FROM Sorgular WHERE Ad=?", database.Connection);
+        command.Parameters.AddWithValue("@Ad", name);
+        string result = Convert.ToString(command.ExecuteScalar());
+        database.Connection.Close();
+        return result.Replace("İ", "'");
     }
 
-    void cariAc(string I)
+    void LoadCaptions(string name)
     {
-        DB.Connection.Open();
-        OleDbCommand baglan = new OleDbCommand(@"SELECT * From BilgiAyar WHERE Unvan=?", DB.Connection);
-        baglan.Parameters.AddWithValue("@Unvan", I);
+        database.Connection.Open();
+        OleDbCommand command = new OleDbCommand(@"SELECT * From BilgiAyar WHERE Unvan=?", database.Connection);
+        command.Parameters.AddWithValue("@Unvan", name);
 
-        OleDbDataReader dr = baglan.ExecuteReader();
+        OleDbDataReader dr = command.ExecuteReader();
         while (dr.Read())
         {
 
-            iL.Text = dr["KoyUcret1"].ToString();
-            iLçe.Text = dr["KoyUcret2"].ToString();
-            adres.Text = dr["KoyUcret3"].ToString();
-            eposta.Text = dr["KoyUcret4"].ToString();
+            caption1Label.Text = dr["KoyUcret1"].ToString();
+            caption2Label.Text = dr["KoyUcret2"].ToString();
+            caption3Label.Text = dr["KoyUcret3"].ToString();
+            caption4Label.Text = dr["KoyUcret4"].ToString();
         }
         dr.Close();
-        DB.Connection.Close();
+        database.Connection.Close();
     }
 
     private void button1_Click(object sender, EventArgs e)
     {
-        k = 0;
-        PrintDialog dd = new PrintDialog();
-        dd.Document = document;
-        if (dd.ShowDialog() == DialogResult.OK)
+        printRowIndex = 0;
+        PrintDialog printDialog = new PrintDialog();
+        printDialog.Document = document;
+        if (printDialog.ShowDialog() == DialogResult.OK)
             document.Print();
     }
 
     private void document_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
     {
-        Font fs0 = new Font("Microsoft Sans Serif", 8);
-        Font f = new Font("Microsoft Sans Serif", 8, FontStyle.Bold);
-        Font ff = new Font("Microsoft Sans Serif", 10, FontStyle.Bold);
+        Font regularFont = new Font("Microsoft Sans Serif", 8);
+        Font boldFont = new Font("Microsoft Sans Serif", 8, FontStyle.Bold);
+        Font headerFont = new Font("Microsoft Sans Serif", 10, FontStyle.Bold);
         System.Drawing.Brush brush = System.Drawing.Brushes.Black;
-        int Height = e.MarginBounds.Bottom;
-        int Width = e.PageBounds.Size.Width;
-        int ColumnCount = this.dataGridView1.ColumnCount;
-        Nokta.X = 30;
-        Nokta.Y = 30;
-        e.Graphics.DrawString(comboBox1.Text, ff, brush, Nokta);
-        Nokta.Y = Nokta.Y + 30;
-        g = 0;
-        for (int j = 0; j < ColumnCount; j++)
+        int pageBottom = e.MarginBounds.Bottom;
+        int pageWidth = e.PageBounds.Size.Width;
+        int columnCount = this.dataGridView1.ColumnCount;
+        printPosition.X = 30;
+        printPosition.Y = 30;
+        e.Graphics.DrawString(comboBox1.Text, headerFont, brush, printPosition);
+        printPosition.Y = printPosition.Y + 30;
+        printColumnIndex = 0;
+        for (int j = 0; j < columnCount; j++)
         {
-            e.Graphics.DrawString(dataGridView1.Columns[j].HeaderText.Replace("'", string.Empty), ff, brush, Nokta);
-            Nokta.X = Nokta.X + dataGridView1.Columns[j].Width;
+            e.Graphics.DrawString(dataGridView1.Columns[j].HeaderText.Replace("'", string.Empty), headerFont, brush, printPosition);
+            printPosition.X = printPosition.X + dataGridView1.Columns[j].Width;
         }
-        Nokta.X = 30;
-        Nokta.Y = 85;
-        while (Nokta.Y < Height && k < dataGridView1.RowCount)
+        printPosition.X = 30;
+        printPosition.Y = 85;
+        while (printPosition.Y < pageBottom && printRowIndex < dataGridView1.RowCount)
         {
-            if (Reg != fs0) Reg = fs0; else Reg = f;
-            for (g = 0; g < ColumnCount; g++)
+            if (rowFont != regularFont) rowFont = regularFont; else rowFont = boldFont;
+            for (printColumnIndex = 0; printColumnIndex < columnCount; printColumnIndex++)
             {
-                e.Graphics.DrawString(this.dataGridView1.Rows[k].Cells[g].FormattedValue.ToString(), Reg, brush, Nokta);
-                Nokta.X = Nokta.X + dataGridView1.Columns[g].Width;
+                e.Graphics.DrawString(this.dataGridView1.Rows[printRowIndex].Cells[printColumnIndex].FormattedValue.ToString(), rowFont, brush, printPosition);
+                printPosition.X = printPosition.X + dataGridView1.Columns[printColumnIndex].Width;
             }
-            Nokta.X = 30;
-            Nokta.Y = Nokta.Y + 25;
-            k++;
+            printPosition.X = 30;
+            printPosition.Y = printPosition.Y + 25;
+            printRowIndex++;
         }
-        e.HasMorePages = k < dataGridView1.RowCount;
-        fs0.Dispose();
-        f.Dispose();
-        ff.Dispose();
+        e.HasMorePages = printRowIndex < dataGridView1.RowCount;
+        regularFont.Dispose();
+        boldFont.Dispose();
+        headerFont.Dispose();
     }
 
     private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
@@ -160,7 +160,7 @@ public sealed class DataQueryForm : Form
 
     private void comboBox_TextChanged(object sender, EventArgs e)
     {
-        cariAc(comboBox1.Text);
+        LoadCaptions(comboBox1.Text);
     }
 
     protected override void Dispose(bool disposing)
@@ -184,14 +184,14 @@ public sealed class DataQueryForm : Form
         this.label1 = new Label();
         this.button1 = new Button();
         this.label2 = new Label();
-        this.aciTarih = new TextBox();
-        this.kapatTarih = new TextBox();
-        this.bas = new TextBox();
-        this.bit = new TextBox();
-        this.iL = new Label();
-        this.iLçe = new Label();
-        this.adres = new Label();
-        this.eposta = new Label();
+        this.value1TextBox = new TextBox();
+        this.value2TextBox = new TextBox();
+        this.value3TextBox = new TextBox();
+        this.value4TextBox = new TextBox();
+        this.caption1Label = new Label();
+        this.caption2Label = new Label();
+        this.caption3Label = new Label();
+        this.caption4Label = new Label();
         ((ISupportInitialize)(this.dataGridView1)).BeginInit();
         this.SuspendLayout();
         // comboBox1
@@ -274,66 +274,66 @@ public sealed class DataQueryForm : Form
         this.label2.Size = new Size(615, 13);
         this.label2.TabIndex = 14;
         this.label2.Text = StringLookup.ara(239745075);
-        // aciTarih
-        this.aciTarih.Location = new Point(647, 8);
-        this.aciTarih.Name = "KoyUcret1";
-        this.aciTarih.Size = new Size(166, 20);
-        this.aciTarih.TabIndex = 15;
-        // kapatTarih
-        this.kapatTarih.Location = new Point(647, 34);
-        this.kapatTarih.Name = "KoyUcret2";
-        this.kapatTarih.Size = new Size(166, 20);
-        this.kapatTarih.TabIndex = 16;
-        // bas
-        this.bas.Location = new Point(647, 60);
-        this.bas.Name = "KoyUcret3";
-        this.bas.Size = new Size(166, 20);
-        this.bas.TabIndex = 17;
-        // bit
-        this.bit.Location = new Point(647, 86);
-        this.bit.Name = "KoyUcret4";
-        this.bit.Size = new Size(166, 20);
-        this.bit.TabIndex = 18;
-        // iL
-        this.iL.AutoSize = true;
-        this.iL.Location = new Point(551, 11);
-        this.iL.Name = StringLookup.ara(239745505);
-        this.iL.Size = new Size(37, 13);
-        this.iL.TabIndex = 19;
-        this.iL.Text = StringLookup.ara(239750087);
-        // iLçe
-        this.iLçe.AutoSize = true;
-        this.iLçe.Location = new Point(551, 34);
-        this.iLçe.Name = StringLookup.ara(239745430);
-        this.iLçe.Size = new Size(37, 13);
-        this.iLçe.TabIndex = 20;
-        this.iLçe.Text = StringLookup.ara(239750120);
-        // adres
-        this.adres.AutoSize = true;
-        this.adres.Location = new Point(551, 63);
-        this.adres.Name = StringLookup.ara(239745415);
-        this.adres.Size = new Size(37, 13);
-        this.adres.TabIndex = 21;
-        this.adres.Text = StringLookup.ara(239750028);
-        // eposta
-        this.eposta.AutoSize = true;
-        this.eposta.Location = new Point(551, 89);
-        this.eposta.Name = StringLookup.ara(239745460);
-        this.eposta.Size = new Size(37, 13);
-        this.eposta.TabIndex = 22;
-        this.eposta.Text = StringLookup.ara(239750048);
+        // value1TextBox
+        this.value1TextBox.Location = new Point(647, 8);
+        this.value1TextBox.Name = "KoyUcret1";
+        this.value1TextBox.Size = new Size(166, 20);
+        this.value1TextBox.TabIndex = 15;
+        // value2TextBox
+        this.value2TextBox.Location = new Point(647, 34);
+        this.value2TextBox.Name = "KoyUcret2";
+        this.value2TextBox.Size = new Size(166, 20);
+        this.value2TextBox.TabIndex = 16;
+        // value3TextBox
+        this.value3TextBox.Location = new Point(647, 60);
+        this.value3TextBox.Name = "KoyUcret3";
+        this.value3TextBox.Size = new Size(166, 20);
+        this.value3TextBox.TabIndex = 17;
+        // value4TextBox
+        this.value4TextBox.Location = new Point(647, 86);
+        this.value4TextBox.Name = "KoyUcret4";
+        this.value4TextBox.Size = new Size(166, 20);
+        this.value4TextBox.TabIndex = 18;
+        // caption1Label
+        this.caption1Label.AutoSize = true;
+        this.caption1Label.Location = new Point(551, 11);
+        this.caption1Label.Name = StringLookup.ara(239745505);
+        this.caption1Label.Size = new Size(37, 13);
+        this.caption1Label.TabIndex = 19;
+        this.caption1Label.Text = StringLookup.ara(239750087);
+        // caption2Label
+        this.caption2Label.AutoSize = true;
+        this.caption2Label.Location = new Point(551, 34);
+        this.caption2Label.Name = StringLookup.ara(239745430);
+        this.caption2Label.Size = new Size(37, 13);
+        this.caption2Label.TabIndex = 20;
+        this.caption2Label.Text = StringLookup.ara(239750120);
+        // caption3Label
+        this.caption3Label.AutoSize = true;
+        this.caption3Label.Location = new Point(551, 63);
+        this.caption3Label.Name = StringLookup.ara(239745415);
+        this.caption3Label.Size = new Size(37, 13);
+        this.caption3Label.TabIndex = 21;
+        this.caption3Label.Text = StringLookup.ara(239750028);
+        // caption4Label
+        this.caption4Label.AutoSize = true;
+        this.caption4Label.Location = new Point(551, 89);
+        this.caption4Label.Name = StringLookup.ara(239745460);
+        this.caption4Label.Size = new Size(37, 13);
+        this.caption4Label.TabIndex = 22;
+        this.caption4Label.Text = StringLookup.ara(239750048);
         // DataQueryForm
         this.AutoScaleDimensions = new SizeF(96F, 96F);
         this.AutoScaleMode = AutoScaleMode.Dpi;
         this.ClientSize = new Size(1012, 673);
-        this.Controls.Add(this.eposta);
-        this.Controls.Add(this.adres);
-        this.Controls.Add(this.iLçe);
-        this.Controls.Add(this.iL);
-        this.Controls.Add(this.bit);
-        this.Controls.Add(this.bas);
-        this.Controls.Add(this.kapatTarih);
-        this.Controls.Add(this.aciTarih);
+        this.Controls.Add(this.caption4Label);
+        this.Controls.Add(this.caption3Label);
+        this.Controls.Add(this.caption2Label);
+        this.Controls.Add(this.caption1Label);
+        this.Controls.Add(this.value4TextBox);
+        this.Controls.Add(this.value3TextBox);
+        this.Controls.Add(this.value2TextBox);
+        this.Controls.Add(this.value1TextBox);
         this.Controls.Add(this.label2);
         this.Controls.Add(this.button1);
         this.Controls.Add(this.label1);
@@ -347,7 +347,7 @@ public sealed class DataQueryForm : Form
         this.Margin = new Padding(2);
         this.Name = StringLookup.ara(239745445);
         this.Text = StringLookup.ara(239762583);
-        this.Load += new EventHandler(this.RaporSatisSrgl_Load);
+        this.Load += new EventHandler(this.DataQueryForm_Load);
         ((ISupportInitialize)(this.dataGridView1)).EndInit();
         this.ResumeLayout(false);
         this.PerformLayout();

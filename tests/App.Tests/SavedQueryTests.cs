@@ -25,10 +25,10 @@ public class SavedQueryTests
                 UI.Answering(DialogResult.OK, () => UI.Click(form, "button3_Click"));
                 Assert.Equal(0, UI.Field<DataGridView>(form, "dataGridView1").RowCount);
                 queries.Text = "Türe göre";
-                Assert.Equal("Fatura türü", UI.Field<Label>(form, "iL").Text);
-                Assert.Equal("En az miktar", UI.Field<Label>(form, "iLçe").Text);
-                UI.Field<TextBox>(form, "aciTarih").Text = "SATIŞ";
-                UI.Field<TextBox>(form, "kapatTarih").Text = "2";
+                Assert.Equal("Fatura türü", UI.Field<Label>(form, "caption1Label").Text);
+                Assert.Equal("En az miktar", UI.Field<Label>(form, "caption2Label").Text);
+                UI.Field<TextBox>(form, "value1TextBox").Text = "SATIŞ";
+                UI.Field<TextBox>(form, "value2TextBox").Text = "2";
                 UI.Click(form, "button3_Click");
                 DataGridView grid = UI.Field<DataGridView>(form, "dataGridView1");
                 Assert.Equal(1, grid.RowCount);
@@ -66,8 +66,8 @@ public class SavedQueryTests
 
                 form = UI.Opened<DataQueryForm>();
                 UI.Field<ComboBox>(form, "comboBox1").Text = "Ödemeler";
-                Assert.Equal("Tür", UI.Field<Label>(form, "iL").Text);
-                UI.Field<TextBox>(form, "aciTarih").Text = "ÖDEME";
+                Assert.Equal("Tür", UI.Field<Label>(form, "caption1Label").Text);
+                UI.Field<TextBox>(form, "value1TextBox").Text = "ÖDEME";
                 UI.Click(form, "button3_Click");
                 Assert.Equal("2", UI.Field<DataGridView>(form, "dataGridView1").Rows[0].Cells[0].Value.ToString());
             }
