@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -262,27 +261,25 @@ public sealed class InvoiceForm3 : Form
     }
     private void button7_Click(object sender, EventArgs e)
     {
-        this.Next_Empty_row_finder();
-        this.sum_calculator();
-        double num = 0.0;
-        double num2 = 0.0;
-        this.makeSqlDb.Connection.Open();
+        this.RemoveEmptyRows();
+        this.RecalculateTotals();
+        double stock = 0.0;
+        double newStock = 0.0;
+        this.mainForm.Connection.Open();
         try
         {
-            this.oleDbCommand.Connection = this.makeSqlDb.Connection;
-            IEnumerator enumerator = ((IEnumerable)this.dataGridView1.Rows).GetEnumerator();
-            while (enumerator.MoveNext())
+            this.oleDbCommand.Connection = this.mainForm.Connection;
+            foreach (DataGridViewRow dataGridViewRow in this.dataGridView1.Rows)
             {
-                DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;
                 if (dataGridViewRow.Cells[1].Value != null)
                 {
                     this.oleDbCommand.CommandText = StringLookup.ara(239738112) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239731633) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[1].Value) + StringLookup.ara(239731633) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[2].Value) + StringLookup.ara(239758171) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[StringLookup.ara(239738307)].Value) + StringLookup.ara(239737489) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[3].Value) + StringLookup.ara(239758171) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[4].Value) + StringLookup.ara(239737516) + this.dateTimePicker1.Text + StringLookup.ara(239758171) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[StringLookup.ara(239761866)].Value) + StringLookup.ara(239731642);
                     this.oleDbCommand.ExecuteNonQuery();
                     this.oleDbCommand.CommandText = StringLookup.ara(239737434) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239754065);
-                    num = Convert.ToDouble(this.oleDbCommand.ExecuteScalar());
-                    double num3 = Convert.ToDouble(dataGridViewRow.Cells[2].Value.ToString());
-                    num2 = num - num3;
-                    this.oleDbCommand.CommandText = StringLookup.ara(239731554) + num2.ToString() + StringLookup.ara(239754209) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239758348);
+                    stock = Convert.ToDouble(this.oleDbCommand.ExecuteScalar());
+                    double rowQuantity = Convert.ToDouble(dataGridViewRow.Cells[2].Value.ToString());
+                    newStock = stock - rowQuantity;
+                    this.oleDbCommand.CommandText = StringLookup.ara(239731554) + newStock.ToString() + StringLookup.ara(239754209) + InvoiceForm2.EscapeSql(dataGridViewRow.Cells[0].Value) + StringLookup.ara(239758348);
                     this.oleDbCommand.ExecuteNonQuery();
                 }
             }
@@ -292,7 +289,7 @@ public sealed class InvoiceForm3 : Form
         }
         finally
         {
-            this.makeSqlDb.Connection.Close();
+            this.mainForm.Connection.Close();
         }
         this.button7.Enabled = false;
         this.button9.Visible = true;
@@ -309,46 +306,44 @@ public sealed class InvoiceForm3 : Form
     }
     private void dataGridView1_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
     {
-        this.sum_calculator();
+        this.RecalculateTotals();
     }
-    private void sum_calculator()
+    private void RecalculateTotals()
     {
-        this.unit_price = 0.0;
-        double num = 0.0;
-        double num2 = 0.0;
-        IEnumerator enumerator = ((IEnumerable)this.dataGridView1.Rows).GetEnumerator();
-        while (enumerator.MoveNext())
+        this.unitPrice = 0.0;
+        double total = 0.0;
+        double subtotal = 0.0;
+        foreach (DataGridViewRow dataGridViewRow in this.dataGridView1.Rows)
         {
-            DataGridViewRow dataGridViewRow = (DataGridViewRow)enumerator.Current;
-            this.unit_price = Convert.ToDouble(dataGridViewRow.Cells[3].Value);
-            this.qty = Convert.ToDouble(dataGridViewRow.Cells[2].Value);
-            this.taxInt = Convert.ToInt16(dataGridViewRow.Cells[4].Value);
-            num2 += this.unit_price * this.qty;
-            num += this.unit_price * this.qty * (1.0 + this.taxInt / 100.0);
-            dataGridViewRow.Cells[5].Value = this.unit_price * this.qty * (1.0 + this.taxInt / 100.0);
+            this.unitPrice = Convert.ToDouble(dataGridViewRow.Cells[3].Value);
+            this.quantity = Convert.ToDouble(dataGridViewRow.Cells[2].Value);
+            this.taxRate = Convert.ToInt16(dataGridViewRow.Cells[4].Value);
+            subtotal += this.unitPrice * this.quantity;
+            total += this.unitPrice * this.quantity * (1.0 + this.taxRate / 100.0);
+            dataGridViewRow.Cells[5].Value = this.unitPrice * this.quantity * (1.0 + this.taxRate / 100.0);
         }
-        this.label20.Text = num.ToString(StringLookup.ara(239738925));
-        this.label15.Text = num2.ToString(StringLookup.ara(239738925));
-        this.label18.Text = (num - num2).ToString(StringLookup.ara(239738925));
+        this.label20.Text = total.ToString(StringLookup.ara(239738925));
+        this.label15.Text = subtotal.ToString(StringLookup.ara(239738925));
+        this.label18.Text = (total - subtotal).ToString(StringLookup.ara(239738925));
     }
     private void InvoiceForm3_KeyUp(object sender, KeyEventArgs e)
     {
         if (e.KeyData == Keys.F5)
         {
-            this.sum_calculator();
+            this.RecalculateTotals();
         }
     }
     private void dataGridView1_KeyUp(object sender, KeyEventArgs e)
     {
         if (e.KeyData == Keys.F5)
         {
-            this.sum_calculator();
+            this.RecalculateTotals();
         }
     }
-    private void Next_Empty_row_finder()
+    private void RemoveEmptyRows()
     {
-        bool flag = false;
-        while (!flag && this.dataGridView1.Rows.Count > 0)
+        bool filled = false;
+        while (!filled && this.dataGridView1.Rows.Count > 0)
         {
             // From the last row up, so that a removal shifts no row still to be checked.
             for (int index = this.dataGridView1.Rows.Count - 1; index >= 0; index--)
@@ -356,12 +351,12 @@ public sealed class InvoiceForm3 : Form
                 DataGridViewRow dataGridViewRow = this.dataGridView1.Rows[index];
                 if (dataGridViewRow.Cells[1].Value != null && dataGridViewRow.Cells[0].Value != null)
                 {
-                    flag = true;
+                    filled = true;
                 }
                 else
                 {
                     this.dataGridView1.Rows.RemoveAt(dataGridViewRow.Index);
-                    flag = false;
+                    filled = false;
                 }
             }
         }
@@ -380,7 +375,7 @@ public sealed class InvoiceForm3 : Form
     }
     private void button1_Click(object sender, EventArgs e)
     {
-        this.druk = 0;
+        this.printRowIndex = 0;
         PrintDialog printDialog = new PrintDialog();
         printDialog.Document = this.pd;
         if (printDialog.ShowDialog() == DialogResult.OK)
@@ -394,63 +389,63 @@ public sealed class InvoiceForm3 : Form
         Font font2 = new Font(StringLookup.ara(239739346), 8.0f, FontStyle.Bold);
         Font font3 = new Font(StringLookup.ara(239739346), 10.0f, FontStyle.Bold);
         Brush black = Brushes.Black;
-        int num = e.MarginBounds.Bottom;
+        int pageBottom = e.MarginBounds.Bottom;
         try
         {
-            this.yourPosition.X = 30;
-            this.yourPosition.Y = 30;
-            e.Graphics.DrawString(StringLookup.ara(239750878), font3, black, this.yourPosition);
-            this.yourPosition.X = this.yourPosition.X + 250;
-            e.Graphics.DrawString(StringLookup.ara(239732452), font3, black, this.yourPosition);
-            this.yourPosition.X = this.yourPosition.X + 80;
-            e.Graphics.DrawString(StringLookup.ara(239761805), font3, black, this.yourPosition);
-            this.yourPosition.X = this.yourPosition.X + 80;
-            e.Graphics.DrawString(StringLookup.ara(239761841), font3, black, this.yourPosition);
-            this.yourPosition.X = this.yourPosition.X + 80;
-            e.Graphics.DrawString(StringLookup.ara(239761751), font3, black, this.yourPosition);
-            this.yourPosition.X = this.yourPosition.X + 80;
-            e.Graphics.DrawString(StringLookup.ara(239744362), font3, black, this.yourPosition);
-            this.yourPosition.X = 30;
-            this.yourPosition.Y = 60;
-            while (this.yourPosition.Y < num && this.druk < this.dataGridView1.RowCount)
+            this.printPosition.X = 30;
+            this.printPosition.Y = 30;
+            e.Graphics.DrawString(StringLookup.ara(239750878), font3, black, this.printPosition);
+            this.printPosition.X = this.printPosition.X + 250;
+            e.Graphics.DrawString(StringLookup.ara(239732452), font3, black, this.printPosition);
+            this.printPosition.X = this.printPosition.X + 80;
+            e.Graphics.DrawString(StringLookup.ara(239761805), font3, black, this.printPosition);
+            this.printPosition.X = this.printPosition.X + 80;
+            e.Graphics.DrawString(StringLookup.ara(239761841), font3, black, this.printPosition);
+            this.printPosition.X = this.printPosition.X + 80;
+            e.Graphics.DrawString(StringLookup.ara(239761751), font3, black, this.printPosition);
+            this.printPosition.X = this.printPosition.X + 80;
+            e.Graphics.DrawString(StringLookup.ara(239744362), font3, black, this.printPosition);
+            this.printPosition.X = 30;
+            this.printPosition.Y = 60;
+            while (this.printPosition.Y < pageBottom && this.printRowIndex < this.dataGridView1.RowCount)
             {
-                if (this.f != font)
+                if (this.rowFont != font)
                 {
-                    this.f = font;
+                    this.rowFont = font;
                 }
                 else
                 {
-                    this.f = font2;
+                    this.rowFont = font2;
                 }
                 // A row still empty, such as the one a product lookup adds, prints blank.
-                e.Graphics.DrawString(Convert.ToString(this.dataGridView1.Rows[this.druk].Cells[1].Value), this.f, black, this.yourPosition);
-                this.yourPosition.X = this.yourPosition.X + 250;
-                e.Graphics.DrawString(Convert.ToString(this.dataGridView1.Rows[this.druk].Cells[2].Value), this.f, black, this.yourPosition);
-                this.yourPosition.X = this.yourPosition.X + 80;
-                e.Graphics.DrawString(Convert.ToString(this.dataGridView1.Rows[this.druk].Cells[StringLookup.ara(239738307)].Value), this.f, black, this.yourPosition);
-                this.yourPosition.X = this.yourPosition.X + 80;
-                e.Graphics.DrawString(this.dataGridView1.Rows[this.druk].Cells[3].FormattedValue.ToString(), this.f, black, this.yourPosition);
-                this.yourPosition.X = this.yourPosition.X + 80;
-                e.Graphics.DrawString(this.dataGridView1.Rows[this.druk].Cells[4].FormattedValue.ToString(), this.f, black, this.yourPosition);
-                this.yourPosition.X = this.yourPosition.X + 80;
-                e.Graphics.DrawString(this.dataGridView1.Rows[this.druk].Cells[5].FormattedValue.ToString(), this.f, black, this.yourPosition);
-                this.yourPosition.Y = this.yourPosition.Y + 25;
-                this.yourPosition.X = 30;
-                this.druk++;
+                e.Graphics.DrawString(Convert.ToString(this.dataGridView1.Rows[this.printRowIndex].Cells[1].Value), this.rowFont, black, this.printPosition);
+                this.printPosition.X = this.printPosition.X + 250;
+                e.Graphics.DrawString(Convert.ToString(this.dataGridView1.Rows[this.printRowIndex].Cells[2].Value), this.rowFont, black, this.printPosition);
+                this.printPosition.X = this.printPosition.X + 80;
+                e.Graphics.DrawString(Convert.ToString(this.dataGridView1.Rows[this.printRowIndex].Cells[StringLookup.ara(239738307)].Value), this.rowFont, black, this.printPosition);
+                this.printPosition.X = this.printPosition.X + 80;
+                e.Graphics.DrawString(this.dataGridView1.Rows[this.printRowIndex].Cells[3].FormattedValue.ToString(), this.rowFont, black, this.printPosition);
+                this.printPosition.X = this.printPosition.X + 80;
+                e.Graphics.DrawString(this.dataGridView1.Rows[this.printRowIndex].Cells[4].FormattedValue.ToString(), this.rowFont, black, this.printPosition);
+                this.printPosition.X = this.printPosition.X + 80;
+                e.Graphics.DrawString(this.dataGridView1.Rows[this.printRowIndex].Cells[5].FormattedValue.ToString(), this.rowFont, black, this.printPosition);
+                this.printPosition.Y = this.printPosition.Y + 25;
+                this.printPosition.X = 30;
+                this.printRowIndex++;
             }
             // The totals follow the last row; while rows are left, or they have no room below them,
             // they wait for the next page.
-            e.HasMorePages = this.druk < this.dataGridView1.RowCount || this.yourPosition.Y + 75 >= num;
+            e.HasMorePages = this.printRowIndex < this.dataGridView1.RowCount || this.printPosition.Y + 75 >= pageBottom;
             if (!e.HasMorePages)
             {
-                this.yourPosition.X = 50;
-                e.Graphics.DrawString(StringLookup.ara(239744315), font, black, this.yourPosition);
-                this.yourPosition.Y = this.yourPosition.Y + 25;
-                e.Graphics.DrawString(StringLookup.ara(239737625) + this.label15.Text + StringLookup.ara(239737655), font3, black, this.yourPosition);
-                this.yourPosition.Y = this.yourPosition.Y + 25;
-                e.Graphics.DrawString(StringLookup.ara(239737662) + this.label18.Text + StringLookup.ara(239737655), font2, black, this.yourPosition);
-                this.yourPosition.Y = this.yourPosition.Y + 25;
-                e.Graphics.DrawString(StringLookup.ara(239737044) + this.label20.Text + StringLookup.ara(239737655), font2, black, this.yourPosition);
+                this.printPosition.X = 50;
+                e.Graphics.DrawString(StringLookup.ara(239744315), font, black, this.printPosition);
+                this.printPosition.Y = this.printPosition.Y + 25;
+                e.Graphics.DrawString(StringLookup.ara(239737625) + this.label15.Text + StringLookup.ara(239737655), font3, black, this.printPosition);
+                this.printPosition.Y = this.printPosition.Y + 25;
+                e.Graphics.DrawString(StringLookup.ara(239737662) + this.label18.Text + StringLookup.ara(239737655), font2, black, this.printPosition);
+                this.printPosition.Y = this.printPosition.Y + 25;
+                e.Graphics.DrawString(StringLookup.ara(239737044) + this.label20.Text + StringLookup.ara(239737655), font2, black, this.printPosition);
             }
         }
         catch
@@ -468,7 +463,7 @@ public sealed class InvoiceForm3 : Form
             {
                 if (this.dataGridView1.CurrentRow.Cells[0].Value != null)
                 {
-                    this.pull_Db_Data(this.dataGridView1.CurrentRow.Cells[0].Value.ToString());
+                    this.LoadProduct(this.dataGridView1.CurrentRow.Cells[0].Value.ToString());
                 }
                 else
                 {
@@ -481,14 +476,14 @@ public sealed class InvoiceForm3 : Form
             }
         }
     }
-    private void pull_Db_Data(string incoming)
+    private void LoadProduct(string code)
     {
         int index = this.dataGridView1.CurrentRow.Index;
-        this.makeSqlDb.Connection.Open();
+        this.mainForm.Connection.Open();
         try
         {
             this.oleDbCommand.CommandText = StringLookup.ara(239738836) + InvoiceForm2.EscapeSql(this.dataGridView1.Rows[index].Cells[0].Value) + StringLookup.ara(239758348);
-            this.oleDbCommand.Connection = this.makeSqlDb.Connection;
+            this.oleDbCommand.Connection = this.mainForm.Connection;
             OleDbDataReader oleDbDataReader = this.oleDbCommand.ExecuteReader();
             while (oleDbDataReader.Read())
             {
@@ -502,7 +497,7 @@ public sealed class InvoiceForm3 : Form
         }
         finally
         {
-            this.makeSqlDb.Connection.Close();
+            this.mainForm.Connection.Close();
         }
         if (this.dataGridView1.Rows[index].Cells[1].Value == null)
         {
@@ -514,10 +509,10 @@ public sealed class InvoiceForm3 : Form
         {
             this.dataGridView1.Rows[index].Cells[2].Value = 1.0;
         }
-        this.unit_price = Convert.ToDouble(this.dataGridView1.Rows[index].Cells[3].Value);
-        this.qty = Convert.ToDouble(this.dataGridView1.Rows[index].Cells[2].Value);
-        this.taxInt = Convert.ToInt16(this.dataGridView1.Rows[index].Cells[4].Value);
-        this.dataGridView1.Rows[index].Cells[5].Value = this.qty * this.unit_price * (1.0 + this.taxInt / 100.0);
+        this.unitPrice = Convert.ToDouble(this.dataGridView1.Rows[index].Cells[3].Value);
+        this.quantity = Convert.ToDouble(this.dataGridView1.Rows[index].Cells[2].Value);
+        this.taxRate = Convert.ToInt16(this.dataGridView1.Rows[index].Cells[4].Value);
+        this.dataGridView1.Rows[index].Cells[5].Value = this.quantity * this.unitPrice * (1.0 + this.taxRate / 100.0);
         this.dataGridView1.Rows.Add();
         SendKeys.Send(StringLookup.ara(239737026));
     }
@@ -558,12 +553,12 @@ public sealed class InvoiceForm3 : Form
     private Button button9;
     private LinkLabel linkLabel1;
     private PrintDocument pd = new PrintDocument();
-    private MainForm3 makeSqlDb = new MainForm3();
+    private MainForm3 mainForm = new MainForm3();
     private OleDbCommand oleDbCommand = new OleDbCommand();
-    private double unit_price;
-    private double qty;
-    private int taxInt;
-    private Point yourPosition;
-    private int druk;
-    private Font f;
+    private double unitPrice;
+    private double quantity;
+    private int taxRate;
+    private Point printPosition;
+    private int printRowIndex;
+    private Font rowFont;
 }
