@@ -72,59 +72,59 @@ namespace Calmelio_Ön_Muhasebe
             Font boldFont1 = new Font(StringLookup.ara(239739346), 8, FontStyle.Bold);
             Font boldFont = new Font(StringLookup.ara(239739346), 10, FontStyle.Bold);
 
-            Brush brush1 = Brushes.Black; // Yazının Rengine atama yapıyoruz
+            Brush brush = Brushes.Black; // Yazının Rengine atama yapıyoruz
 
-            int sayfa = e.MarginBounds.Bottom;
+            int pageBottom = e.MarginBounds.Bottom;
             try
             {
                 printPosition.X = 30;
                 printPosition.Y = 30;
 
-                e.Graphics.DrawString(StringLookup.ara(239750878), boldFont, brush1, printPosition); printPosition.X = printPosition.X + 250;
-                e.Graphics.DrawString(StringLookup.ara(239732452), boldFont, brush1, printPosition); printPosition.X = printPosition.X + 80;
-                e.Graphics.DrawString(StringLookup.ara(239761805), boldFont, brush1, printPosition); printPosition.X = printPosition.X + 80;
-                e.Graphics.DrawString(StringLookup.ara(239761841), boldFont, brush1, printPosition); printPosition.X = printPosition.X + 80;
-                e.Graphics.DrawString(StringLookup.ara(239761751), boldFont, brush1, printPosition); printPosition.X = printPosition.X + 80;
-                e.Graphics.DrawString(StringLookup.ara(239744362), boldFont, brush1, printPosition); printPosition.X = 30;
+                e.Graphics.DrawString(StringLookup.ara(239750878), boldFont, brush, printPosition); printPosition.X = printPosition.X + 250;
+                e.Graphics.DrawString(StringLookup.ara(239732452), boldFont, brush, printPosition); printPosition.X = printPosition.X + 80;
+                e.Graphics.DrawString(StringLookup.ara(239761805), boldFont, brush, printPosition); printPosition.X = printPosition.X + 80;
+                e.Graphics.DrawString(StringLookup.ara(239761841), boldFont, brush, printPosition); printPosition.X = printPosition.X + 80;
+                e.Graphics.DrawString(StringLookup.ara(239761751), boldFont, brush, printPosition); printPosition.X = printPosition.X + 80;
+                e.Graphics.DrawString(StringLookup.ara(239744362), boldFont, brush, printPosition); printPosition.X = 30;
 
 
 
                 printPosition.Y = 60;
-                while (printPosition.Y < sayfa && printRowIndex < itemsGrid.RowCount)
+                while (printPosition.Y < pageBottom && printRowIndex < itemsGrid.RowCount)
                 {
                     if (rowFont != font1) rowFont = font1; else rowFont = boldFont1;
 
                     // A row still empty, such as the one a product lookup adds, prints blank.
                     e.Graphics.DrawString(
-                    Convert.ToString(itemsGrid.Rows[printRowIndex].Cells[1].Value), rowFont, brush1, printPosition);
+                    Convert.ToString(itemsGrid.Rows[printRowIndex].Cells[1].Value), rowFont, brush, printPosition);
                     printPosition.X = printPosition.X + 250;
-                    e.Graphics.DrawString(Convert.ToString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760121)].Value), rowFont, brush1, printPosition);
+                    e.Graphics.DrawString(Convert.ToString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760121)].Value), rowFont, brush, printPosition);
                     printPosition.X = printPosition.X + 80;
-                    e.Graphics.DrawString(Convert.ToString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760108)].Value), rowFont, brush1, printPosition);
+                    e.Graphics.DrawString(Convert.ToString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760108)].Value), rowFont, brush, printPosition);
                     printPosition.X = printPosition.X + 80;
-                    e.Graphics.DrawString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760016)].FormattedValue.ToString(), rowFont, brush1, printPosition);
+                    e.Graphics.DrawString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760016)].FormattedValue.ToString(), rowFont, brush, printPosition);
                     printPosition.X = printPosition.X + 80;
-                    e.Graphics.DrawString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760009)].FormattedValue.ToString(), rowFont, brush1, printPosition);
+                    e.Graphics.DrawString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239760009)].FormattedValue.ToString(), rowFont, brush, printPosition);
                     printPosition.X = printPosition.X + 80;
-                    e.Graphics.DrawString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239736893)].FormattedValue.ToString(), rowFont, brush1, printPosition);
+                    e.Graphics.DrawString(itemsGrid.Rows[printRowIndex].Cells[StringLookup.ara(239736893)].FormattedValue.ToString(), rowFont, brush, printPosition);
                     printPosition.Y = printPosition.Y + 25; printPosition.X = 30;
 
                     printRowIndex++;
                 }
 
                 //ÖZET: after the last row; while rows are left, or it has no room below them, on the next page
-                e.HasMorePages = printRowIndex < itemsGrid.RowCount || printPosition.Y + 75 >= sayfa;
+                e.HasMorePages = printRowIndex < itemsGrid.RowCount || printPosition.Y + 75 >= pageBottom;
                 if (!e.HasMorePages)
                 {
                     printPosition.X = 50;
 
-                    e.Graphics.DrawString(StringLookup.ara(239744315), font1, brush1, printPosition);
+                    e.Graphics.DrawString(StringLookup.ara(239744315), font1, brush, printPosition);
                     printPosition.Y = printPosition.Y + 25;
-                    e.Graphics.DrawString(StringLookup.ara(239791959) + subtotalLabel.Text + StringLookup.ara(239737655), boldFont, brush1, printPosition);
-                    printPosition.Y = printPosition.Y + 25; ;
-                    e.Graphics.DrawString(StringLookup.ara(239791948) + taxTotalLabel.Text + StringLookup.ara(239737655), boldFont1, brush1, printPosition);
-                    printPosition.Y = printPosition.Y + 25; ;
-                    e.Graphics.DrawString(StringLookup.ara(239791973) + grandTotalLabel.Text + StringLookup.ara(239737655), boldFont1, brush1, printPosition);
+                    e.Graphics.DrawString(StringLookup.ara(239791959) + subtotalLabel.Text + StringLookup.ara(239737655), boldFont, brush, printPosition);
+                    printPosition.Y = printPosition.Y + 25;
+                    e.Graphics.DrawString(StringLookup.ara(239791948) + taxTotalLabel.Text + StringLookup.ara(239737655), boldFont1, brush, printPosition);
+                    printPosition.Y = printPosition.Y + 25;
+                    e.Graphics.DrawString(StringLookup.ara(239791973) + grandTotalLabel.Text + StringLookup.ara(239737655), boldFont1, brush, printPosition);
                 }
             }
             catch { }
@@ -157,7 +157,7 @@ namespace Calmelio_Ön_Muhasebe
                 {
                     itemsGrid.Rows[row].Cells[StringLookup.ara(239760075)].Value = reader[1];
                     itemsGrid.Rows[row].Cells[StringLookup.ara(239760016)].Value = reader[StringLookup.ara(239753014)]; //fiyat
-                    itemsGrid.Rows[row].Cells[StringLookup.ara(239760009)].Value = reader[StringLookup.ara(239760009)];// kousum 
+                    itemsGrid.Rows[row].Cells[StringLookup.ara(239760009)].Value = reader[StringLookup.ara(239760009)];// kdv
                     itemsGrid.Rows[row].Cells[StringLookup.ara(239760108)].Value = reader[StringLookup.ara(239752967)];// birim 
                     itemsGrid.Rows[row].Cells[StringLookup.ara(239761866)].Value = reader[StringLookup.ara(239761866)];
                 }
@@ -192,18 +192,18 @@ namespace Calmelio_Ön_Muhasebe
         {
             printRowIndex = 0;
 
-            PrintDialog printDialog1 = new PrintDialog();
-            printDialog1.Document = printDocument;
-            if (printDialog1.ShowDialog() == DialogResult.OK)
+            PrintDialog printDialog = new PrintDialog();
+            printDialog.Document = printDocument;
+            if (printDialog.ShowDialog() == DialogResult.OK)
                 printDocument.Print();
 
         }
         private void RemoveEmptyRows()
         {
 
-            int say = 0;
+            int filled = 0;
             // başka bir değer atandığı kısma kadar aşağıdakilerin yapılmasını sağlıyoruz
-            while (say == 0 && itemsGrid.Rows.Count > 0)
+            while (filled == 0 && itemsGrid.Rows.Count > 0)
             {
 
                 // from the last row up, so that a removal shifts no row still to be checked
@@ -213,9 +213,9 @@ namespace Calmelio_Ön_Muhasebe
                     if (dr.Cells[1].Value == null || dr.Cells[0].Value == null)
                     {
                         itemsGrid.Rows.RemoveAt(dr.Index);
-                        say = 0;
+                        filled = 0;
                     }
-                    else say = 1;
+                    else filled = 1;
                 }
 
                 // aşağıdaki ises hiç boş değer kalmadıysa dönmenin bitmesini sağlıyor
@@ -225,22 +225,22 @@ namespace Calmelio_Ön_Muhasebe
         //tabloda değişken olacak şekilde değer verme
         private void RecalculateTotals()
         {
-            unitPrice = 0; double topfiyat = 0; double topkousum = 0;
+            unitPrice = 0; double total = 0; double subtotal = 0;
             foreach (DataGridViewRow dr in itemsGrid.Rows)
             {
                 unitPrice = Convert.ToDouble(dr.Cells[StringLookup.ara(239760016)].Value);
                 quantity = Convert.ToDouble(dr.Cells[StringLookup.ara(239760121)].Value);
 
                 taxRate = Convert.ToInt16(dr.Cells[StringLookup.ara(239760009)].Value);
-                topkousum = topkousum + (quantity * unitPrice);
-                topfiyat = topfiyat + (quantity * unitPrice * (1 + (taxRate / 100)));
+                subtotal = subtotal + (quantity * unitPrice);
+                total = total + (quantity * unitPrice * (1 + (taxRate / 100)));
                 dr.Cells[StringLookup.ara(239736893)].Value = quantity * unitPrice * (1 + (taxRate / 100)); //toplam
             }
 
-            grandTotalLabel.Text = topfiyat.ToString(StringLookup.ara(239738925));
-            subtotalLabel.Text = topkousum.ToString(StringLookup.ara(239738925));
+            grandTotalLabel.Text = total.ToString(StringLookup.ara(239738925));
+            subtotalLabel.Text = subtotal.ToString(StringLookup.ara(239738925));
 
-            taxTotalLabel.Text = (topfiyat - topkousum).ToString(StringLookup.ara(239738925));
+            taxTotalLabel.Text = (total - subtotal).ToString(StringLookup.ara(239738925));
         }
 
         private void ItemsGrid_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
@@ -251,8 +251,8 @@ namespace Calmelio_Ön_Muhasebe
         {
             RemoveEmptyRows();
             RecalculateTotals();
-            double kousum = 0;
-            double kousum2 = 0;
+            double stock = 0;
+            double rowQuantity = 0;
             mainForm.Connection.Open();
             try
             {
@@ -270,11 +270,11 @@ namespace Calmelio_Ön_Muhasebe
                         command.ExecuteNonQuery();
 
                         command.CommandText = StringLookup.ara(239737434) + EscapeQuotes(dr.Cells[0].Value.ToString()) + StringLookup.ara(239754065);
-                        kousum = Convert.ToDouble(command.ExecuteScalar());
+                        stock = Convert.ToDouble(command.ExecuteScalar());
 
-                        kousum2 = Convert.ToDouble(dr.Cells[StringLookup.ara(239760121)].Value.ToString());
+                        rowQuantity = Convert.ToDouble(dr.Cells[StringLookup.ara(239760121)].Value.ToString());
 
-                        quantity = kousum + kousum2;
+                        quantity = stock + rowQuantity;
 
                         command.CommandText = StringLookup.ara(239731554) + quantity.ToString() + StringLookup.ara(239754209)
                         + EscapeQuotes(dr.Cells[0].Value.ToString()) + StringLookup.ara(239758348);
