@@ -48,13 +48,13 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
 	}
 
 
-    OleDbConnection localbaglanti = new OleDbConnection();
-    OleDbConnection kopyabaglanti = new OleDbConnection();
-    OleDbConnection webbaglanti = new OleDbConnection();
-    OleDbCommand pbbilgi = new OleDbCommand();
+    OleDbConnection systemConnection = new OleDbConnection();
+    OleDbConnection targetConnection = new OleDbConnection();
+    OleDbConnection sourceConnection = new OleDbConnection();
+    OleDbCommand command = new OleDbCommand();
 
-	string ygelen;
-	string hedefyolu, sakince;
+	string newCompanyFile;
+	string targetFolder, blankFile;
 
 	#region Windows Form Designer generated code
 	/// <summary>
@@ -370,7 +370,7 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
 		this.Name = StringLookup.ara(239742959);
 		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 		this.Text = StringLookup.ara(239757362);
-		this.Load += new System.EventHandler(this.Form2_Load);
+		this.Load += new System.EventHandler(this.DatabaseManagerForm_Load);
 		this.tabControl1.ResumeLayout(false);
 		this.tabPage1.ResumeLayout(false);
 		this.tabPage1.PerformLayout();
@@ -385,7 +385,7 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
 
     private void btngonder_Click(object sender, EventArgs e)
     {
-        if (string.IsNullOrEmpty(webbaglanti.ConnectionString) || string.IsNullOrEmpty(kopyabaglanti.ConnectionString))
+        if (string.IsNullOrEmpty(sourceConnection.ConnectionString) || string.IsNullOrEmpty(targetConnection.ConnectionString))
         {
             MessageBox.Show("Kaynak ve hedef firmayı seçiniz.", "Gönderilmedi", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
@@ -423,22 +423,22 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
     void sql_den_offline_fonklarina_gonder()
     {
         DataTable Dt = new DataTable();
-        OleDbDataAdapter ApDater = new OleDbDataAdapter(StringLookup.ara(239753206), webbaglanti);
-        ApDater.Fill(Dt);
+        OleDbDataAdapter adapter = new OleDbDataAdapter(StringLookup.ara(239753206), sourceConnection);
+        adapter.Fill(Dt);
 
-        pbbilgi.Connection = kopyabaglanti;
-        kopyabaglanti.Open();
+        command.Connection = targetConnection;
+        targetConnection.Open();
         try
         {
             foreach (DataRow Satir in Dt.Rows)
             {
-                pbbilgi.CommandText = StringLookup.ara(239753195) + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753836)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752977)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753772)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752967)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753014)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760009)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753005)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752412)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752385)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752436)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752443)]) + "')";
-                pbbilgi.ExecuteNonQuery();
+                command.CommandText = StringLookup.ara(239753195) + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753836)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752977)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753772)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752967)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753014)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760009)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239753005)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752412)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752385)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752436)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752443)]) + "')";
+                command.ExecuteNonQuery();
             }
         }
         finally
         {
-            kopyabaglanti.Close();
+            targetConnection.Close();
         }
         Dt.Dispose();
     }
@@ -446,36 +446,36 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
     void offline_den_sql_e_gonder()
     {
         DataTable Dt = new DataTable();
-        OleDbDataAdapter ApDater = new OleDbDataAdapter(StringLookup.ara(239752430), webbaglanti);
-        ApDater.Fill(Dt);
+        OleDbDataAdapter adapter = new OleDbDataAdapter(StringLookup.ara(239752430), sourceConnection);
+        adapter.Fill(Dt);
         
-        pbbilgi.Connection = kopyabaglanti;
-        kopyabaglanti.Open();
+        command.Connection = targetConnection;
+        targetConnection.Open();
         try
         {
             foreach (DataRow Satir in Dt.Rows)
             {
-                pbbilgi.CommandText = StringLookup.ara(239752335) + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239758388)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752218)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752207)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760740)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760669)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760744)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760644)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760689)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239758761)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239747817)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760016)]) + "')";
-                pbbilgi.ExecuteNonQuery();
+                command.CommandText = StringLookup.ara(239752335) + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239758388)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752218)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239752207)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760740)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760669)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760744)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760644)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760689)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239758761)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239747817)]) + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239760016)]) + "')";
+                command.ExecuteNonQuery();
 
-                pbbilgi.CommandText = StringLookup.ara(239752240);
+                command.CommandText = StringLookup.ara(239752240);
 
-                int yonetId = Convert.ToInt32(pbbilgi.ExecuteScalar());
+                int yonetId = Convert.ToInt32(command.ExecuteScalar());
 
-                pbbilgi.CommandText = StringLookup.ara(239752670) + yonetId + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239758388)]) + StringLookup.ara(239752591) + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239747817)]) + "','" + dptarih.Text + "')";
-                pbbilgi.ExecuteNonQuery();
+                command.CommandText = StringLookup.ara(239752670) + yonetId + "','" + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239758388)]) + StringLookup.ara(239752591) + InvoiceForm2.EscapeSql(Satir[StringLookup.ara(239747817)]) + "','" + dptarih.Text + "')";
+                command.ExecuteNonQuery();
 
             }
         }
         finally
         {
-            kopyabaglanti.Close();
+            targetConnection.Close();
         }
         Dt.Dispose();
     }
 
 
-    private void Form2_Load(object sender, EventArgs e)
+    private void DatabaseManagerForm_Load(object sender, EventArgs e)
     {
         StreamReader oku = new StreamReader("C:\\PocketSMM\\pocketsirket.txt");
         ServerName = oku.ReadLine();
@@ -490,11 +490,11 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
         cmbfirmaAd2.Items.Clear();
         cmbsilfirma.Items.Clear();
 
-        localbaglanti.ConnectionString = "Provider=microsoft.jet.oledb.4.0;Data source=" + ServerName + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD";
-        localbaglanti.Open();
+        systemConnection.ConnectionString = "Provider=microsoft.jet.oledb.4.0;Data source=" + ServerName + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD";
+        systemConnection.Open();
         try
         {
-            OleDbCommand aktar = new OleDbCommand("SELECT * FROM firmakart;", localbaglanti);
+            OleDbCommand aktar = new OleDbCommand("SELECT * FROM firmakart;", systemConnection);
             OleDbDataReader oku = aktar.ExecuteReader();
             while (oku.Read())
             {
@@ -506,21 +506,21 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
         }
         finally
         {
-            localbaglanti.Close();
+            systemConnection.Close();
         }
     }
 
     private void cmbfirmaAd_SelectedIndexChanged(object sender, EventArgs e)
     {
         SourceConnectionString = "Provider = microsoft.jet.oledb.4.0; Data Source=" + Path.GetDirectoryName(ServerName) + "\\" + cmbfirmaAd.Text + ".bgn";
-        webbaglanti.ConnectionString = SourceConnectionString;
+        sourceConnection.ConnectionString = SourceConnectionString;
         
     }
 
     private void cmbfirmaAd2_SelectedIndexChanged(object sender, EventArgs e)
     {
         TargetConnectionString = "Provider = microsoft.jet.oledb.4.0; Data Source=" + Path.GetDirectoryName(ServerName) + "\\" + cmbfirmaAd2.Text + ".bgn";
-        kopyabaglanti.ConnectionString = TargetConnectionString;
+        targetConnection.ConnectionString = TargetConnectionString;
 
     }
 
@@ -528,8 +528,8 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
     private void btnyolac_Click(object sender, EventArgs e)
     {
         DialogResult result = this.folderBrowserDialog1.ShowDialog();
-        hedefyolu = this.folderBrowserDialog1.SelectedPath;
-        txthedefyol.Text = hedefyolu;
+        targetFolder = this.folderBrowserDialog1.SelectedPath;
+        txthedefyol.Text = targetFolder;
     }
 
 
@@ -538,9 +538,9 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
         bool durum = true;
         try
         {
-            sakince = hedefyolu + "\\Blank.eski";
-            ygelen = hedefyolu + "\\" + txtveritabani.Text + ".bgn";
-            File.Copy(sakince, ygelen);
+            blankFile = targetFolder + "\\Blank.eski";
+            newCompanyFile = targetFolder + "\\" + txtveritabani.Text + ".bgn";
+            File.Copy(blankFile, newCompanyFile);
         }
         catch
         {
@@ -554,9 +554,9 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
             sistembaglanti.Open();
             try
             {
-                pbbilgi.Connection = sistembaglanti;
-                pbbilgi.CommandText = StringLookup.ara(239752483) + InvoiceForm2.EscapeSql(txtveritabani.Text) + "')";
-                pbbilgi.ExecuteNonQuery();
+                command.Connection = sistembaglanti;
+                command.CommandText = StringLookup.ara(239752483) + InvoiceForm2.EscapeSql(txtveritabani.Text) + "')";
+                command.ExecuteNonQuery();
             }
             finally
             {
@@ -569,18 +569,18 @@ public sealed class DatabaseManagerForm : System.Windows.Forms.Form
 
     private void btnsil_Click(object sender, EventArgs e)
     {
-        localbaglanti.Open();
+        systemConnection.Open();
         try
         {
-            pbbilgi.CommandText = StringLookup.ara(239751845) + InvoiceForm2.EscapeSql(cmbsilfirma.Text) + StringLookup.ara(239758348);
-            pbbilgi.Connection = localbaglanti;
-            pbbilgi.ExecuteNonQuery();
+            command.CommandText = StringLookup.ara(239751845) + InvoiceForm2.EscapeSql(cmbsilfirma.Text) + StringLookup.ara(239758348);
+            command.Connection = systemConnection;
+            command.ExecuteNonQuery();
         }
         finally
         {
-            localbaglanti.Close();
+            systemConnection.Close();
         }
-        pbbilgi.Dispose();
+        command.Dispose();
         MessageBox.Show(StringLookup.ara(239751755), "Kopyalama Başarılı Şekilde Gerçekleşmiştir.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         listele();
     }

@@ -25,7 +25,7 @@ public class CompanyManagerTests
                 string folder = Path.Combine(run.Root, "C:", "PocketSMM");
                 File.Copy(Path.Combine(folder, "Test.bgn"), Path.Combine(folder, "Ornek.bgn"));
                 UI.Field<ComboBox>(form, "cmbfirmaAd").SelectedIndex = 0;
-                object source = UI.Field<object>(form, "webbaglanti");
+                object source = UI.Field<object>(form, "sourceConnection");
                 UI.Call(source, "Open");
                 UI.Call(source, "Close");
             }
