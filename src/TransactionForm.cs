@@ -9,15 +9,15 @@ using Calmelio_Ön_Muhasebe;
 
 public sealed class TransactionForm : Form
 {
-    MainForm2 F5 = new MainForm2();
-    MainForm3 SQL = new MainForm3();
-    OleDbCommand CMD = new OleDbCommand();
+    MainForm2 customerChooser = new MainForm2();
+    MainForm3 database = new MainForm3();
+    OleDbCommand command = new OleDbCommand();
 
-    string kontrol;
-    int islem;
-    int tutar;
-    double Enavli;
-    double Fnavli;
+    string transactionKind;
+    int transactionId;
+    int customerId;
+    double amount;
+    double savedAmount;
 
     private IContainer components = null;
     private Button button1;
@@ -37,71 +37,71 @@ public sealed class TransactionForm : Form
     private TextBox textBox2;
     private NumericTextBox numericTextBox1;
 
-    public TransactionForm(string Kontrol, int Islem)
+    public TransactionForm(string kind, int id)
     {
-        kontrol = Kontrol;
-        islem = Islem;
+        transactionKind = kind;
+        transactionId = id;
 
         InitializeComponent();
-        F5.AddPageChosenHandler(new MainForm2.PageChosenHandler(MusteriIDGetir));
+        customerChooser.AddPageChosenHandler(new MainForm2.PageChosenHandler(MusteriIDGetir));
     }
 
     private void button1_Click(object sender, EventArgs e)
     {
-        F5.ShowDialog();
+        customerChooser.ShowDialog();
     }
 
-    private void MusteriIDGetir(int gt)
+    private void MusteriIDGetir(int id)
     {
-        tutar = gt;
-        textBox1.Text = gt.ToString();
+        customerId = id;
+        textBox1.Text = id.ToString();
         string musteriad = string.Empty;
         OleDbDataReader read;
-        if (SQL.Connection.State == ConnectionState.Closed) SQL.Connection.Open();
-        CMD.Connection = SQL.Connection;
+        if (database.Connection.State == ConnectionState.Closed) database.Connection.Open();
+        command.Connection = database.Connection;
 
-        CMD.CommandText = "Select * from Müşteriler Where ID=" + tutar + "";
-        read = CMD.ExecuteReader();
+        command.CommandText = "Select * from Müşteriler Where ID=" + customerId;
+        read = command.ExecuteReader();
 
         while (read.Read())
-        { musteriad = read[1].ToString(); };
+        { musteriad = read[1].ToString(); }
 
         label3.Text = musteriad;
 
         read.Close();
-        if (SQL.Connection.State == ConnectionState.Open) SQL.Connection.Close();
+        if (database.Connection.State == ConnectionState.Open) database.Connection.Close();
     }
 
     private void TransactionForm_Load(object sender, EventArgs e)
     {
-        if (kontrol == StringLookup.ara(239755718))
+        if (transactionKind == StringLookup.ara(239755718))
         {
             Text = StringLookup.ara(239755718);
             label5.Text = StringLookup.ara(239737072);
         }
-        if (kontrol == StringLookup.ara(239755672))
+        if (transactionKind == StringLookup.ara(239755672))
         {
             Text = StringLookup.ara(239755672);
             label5.Text = StringLookup.ara(239736977);
         }
-        if (kontrol == StringLookup.ara(239755689))
+        if (transactionKind == StringLookup.ara(239755689))
         {
             Text = StringLookup.ara(239755689);
             label5.Text = StringLookup.ara(239736962);
         }
-        if (kontrol == StringLookup.ara(239755617))
+        if (transactionKind == StringLookup.ara(239755617))
         {
             Text = StringLookup.ara(239755617);
             label5.Text = StringLookup.ara(239736993);
         }
 
-        if (islem != -1)
+        if (transactionId != -1)
         {
-            if (SQL.Connection.State == ConnectionState.Closed) SQL.Connection.Open();
-            CMD.CommandText = StringLookup.ara(239736896) + islem + "";
-            CMD.Connection = SQL.Connection;
+            if (database.Connection.State == ConnectionState.Closed) database.Connection.Open();
+            command.CommandText = StringLookup.ara(239736896) + transactionId;
+            command.Connection = database.Connection;
 
-            OleDbDataReader read = CMD.ExecuteReader();
+            OleDbDataReader read = command.ExecuteReader();
             while (read.Read())
             {
                 textBox1.Text = read[StringLookup.ara(239758842)].ToString();
@@ -111,10 +111,10 @@ public sealed class TransactionForm : Form
                 textBox2.Text = read[StringLookup.ara(239758761)].ToString();
             }
 
-            Fnavli = Convert.ToDouble(numericTextBox1.Text);
-            tutar = Convert.ToInt32(textBox1.Text);
-            if (SQL.Connection.State == ConnectionState.Open) read.Close();
-            SQL.Connection.Close();
+            savedAmount = Convert.ToDouble(numericTextBox1.Text);
+            customerId = Convert.ToInt32(textBox1.Text);
+            if (database.Connection.State == ConnectionState.Open) read.Close();
+            database.Connection.Close();
             button1.Enabled = false;
         }
     }
@@ -128,7 +128,7 @@ public sealed class TransactionForm : Form
     {
         try
         {
-            Enavli = double.Parse(numericTextBox1.Text);
+            amount = double.Parse(numericTextBox1.Text);
         }
         catch
         {
@@ -139,39 +139,39 @@ public sealed class TransactionForm : Form
         double yeniBakiye = 0d;
         double bakiye;
         object sonID;
-        if (SQL.Connection.State == ConnectionState.Closed) SQL.Connection.Open();
-        CMD.Connection = SQL.Connection;
-        CMD.CommandText = StringLookup.ara(239758686) + tutar + "";
-        bakiye = Convert.ToDouble(CMD.ExecuteScalar());
+        if (database.Connection.State == ConnectionState.Closed) database.Connection.Open();
+        command.Connection = database.Connection;
+        command.CommandText = StringLookup.ara(239758686) + customerId;
+        bakiye = Convert.ToDouble(command.ExecuteScalar());
         label7.Text = bakiye.ToString(StringLookup.ara(239738925));
 
-        bool azalan = kontrol == StringLookup.ara(239755718) || kontrol == StringLookup.ara(239755617);
-        bool artan = kontrol == StringLookup.ara(239755672) || kontrol == StringLookup.ara(239755689);
+        bool azalan = transactionKind == StringLookup.ara(239755718) || transactionKind == StringLookup.ara(239755617);
+        bool artan = transactionKind == StringLookup.ara(239755672) || transactionKind == StringLookup.ara(239755689);
 
-        if (islem == -1)
+        if (transactionId == -1)
         {
-            if (azalan) yeniBakiye = bakiye - Enavli;
-            if (artan) yeniBakiye = bakiye + Enavli;
+            if (azalan) yeniBakiye = bakiye - amount;
+            if (artan) yeniBakiye = bakiye + amount;
         }
         else
         {
-            if (azalan) yeniBakiye = bakiye - Enavli + Fnavli;
-            if (artan) yeniBakiye = bakiye + Enavli - Fnavli;
+            if (azalan) yeniBakiye = bakiye - amount + savedAmount;
+            if (artan) yeniBakiye = bakiye + amount - savedAmount;
         }
 
         string tarih;
-        if (islem != -1)
+        if (transactionId != -1)
         {
             tarih = dateTimePicker1.Value.ToShortDateString();
-            CMD.CommandText = StringLookup.ara(239737340) + Enavli + StringLookup.ara(239757919) + tarih + StringLookup.ara(239758017) + SqlMetni(textBox2.Text) + StringLookup.ara(239758066) + islem + "";
-            CMD.ExecuteNonQuery();
+            command.CommandText = StringLookup.ara(239737340) + amount + StringLookup.ara(239757919) + tarih + StringLookup.ara(239758017) + SqlMetni(textBox2.Text) + StringLookup.ara(239758066) + transactionId;
+            command.ExecuteNonQuery();
 
             tarih = dateTimePicker1.Value.ToShortDateString();
-            CMD.CommandText = StringLookup.ara(239758007) + Enavli + StringLookup.ara(239757919) + tarih + StringLookup.ara(239758017) + SqlMetni(textBox2.Text) + StringLookup.ara(239737244) + islem + "";
-            CMD.ExecuteNonQuery();
+            command.CommandText = StringLookup.ara(239758007) + amount + StringLookup.ara(239757919) + tarih + StringLookup.ara(239758017) + SqlMetni(textBox2.Text) + StringLookup.ara(239737244) + transactionId;
+            command.ExecuteNonQuery();
 
-            CMD.CommandText = StringLookup.ara(239757922) + yeniBakiye + StringLookup.ara(239757877) + tutar + "";
-            CMD.ExecuteNonQuery();
+            command.CommandText = StringLookup.ara(239757922) + yeniBakiye + StringLookup.ara(239757877) + customerId;
+            command.ExecuteNonQuery();
             MessageBox.Show(StringLookup.ara(239737264), StringLookup.ara(239758272), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         else
@@ -179,26 +179,26 @@ public sealed class TransactionForm : Form
             string ayrac = StringLookup.ara(239758171);
 
             tarih = dateTimePicker1.Value.ToShortDateString();
-            CMD.CommandText = StringLookup.ara(239737177) + SqlMetni(label3.Text) + ayrac + Enavli + ayrac + tarih + ayrac + SqlMetni(textBox2.Text) + ayrac + kontrol + ayrac + tutar + StringLookup.ara(239758207);
-            CMD.ExecuteNonQuery();
+            command.CommandText = StringLookup.ara(239737177) + SqlMetni(label3.Text) + ayrac + amount + ayrac + tarih + ayrac + SqlMetni(textBox2.Text) + ayrac + transactionKind + ayrac + customerId + StringLookup.ara(239758207);
+            command.ExecuteNonQuery();
 
-            CMD.CommandText = StringLookup.ara(239746375);
-            sonID = CMD.ExecuteScalar();
-            islem = Convert.ToInt32(sonID);
+            command.CommandText = StringLookup.ara(239746375);
+            sonID = command.ExecuteScalar();
+            transactionId = Convert.ToInt32(sonID);
 
             double girilen = Convert.ToDouble(numericTextBox1.Text);
             tarih = dateTimePicker1.Value.ToShortDateString();
-            CMD.CommandText = StringLookup.ara(239737096) + tutar + ayrac + SqlMetni(label3.Text) + ayrac + kontrol + ayrac + girilen + ayrac + tarih + ayrac + islem + ayrac + SqlMetni(textBox2.Text) + StringLookup.ara(239758207);
-            CMD.ExecuteNonQuery();
+            command.CommandText = StringLookup.ara(239737096) + customerId + ayrac + SqlMetni(label3.Text) + ayrac + transactionKind + ayrac + girilen + ayrac + tarih + ayrac + transactionId + ayrac + SqlMetni(textBox2.Text) + StringLookup.ara(239758207);
+            command.ExecuteNonQuery();
 
-            CMD.CommandText = StringLookup.ara(239757922) + yeniBakiye + StringLookup.ara(239757877) + tutar + "";
-            CMD.ExecuteNonQuery();
+            command.CommandText = StringLookup.ara(239757922) + yeniBakiye + StringLookup.ara(239757877) + customerId;
+            command.ExecuteNonQuery();
             MessageBox.Show(StringLookup.ara(239737264), StringLookup.ara(239758272), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         // The saved amount is what a later save of this transaction takes back.
-        Fnavli = Enavli;
-        if (SQL.Connection.State == ConnectionState.Open) SQL.Connection.Close();
+        savedAmount = amount;
+        if (database.Connection.State == ConnectionState.Open) database.Connection.Close();
         label9.Text = yeniBakiye.ToString();
         label9.Text = float.Parse(label9.Text).ToString(StringLookup.ara(239736552));
     }

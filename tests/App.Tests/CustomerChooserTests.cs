@@ -12,7 +12,7 @@ public class CustomerChooserTests
             {
                 TransactionForm form = new TransactionForm(StringLookup.ara(239755718), -1);
                 form.Show();
-                MainForm2 chooser = UI.Field<MainForm2>(form, "F5");
+                MainForm2 chooser = UI.Field<MainForm2>(form, "customerChooser");
                 chooser.Show();
                 Assert.Equal(2, UI.Field<DataGridView>(chooser, "customersGrid").RowCount);
                 UI.Call(chooser, "customersGrid_CellDoubleClick", null, new DataGridViewCellEventArgs(1, 1));
