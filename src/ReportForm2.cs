@@ -131,13 +131,13 @@ public sealed class ReportForm2 : Form
         int pageBottom = e.MarginBounds.Bottom;
         printPosition.X = 30;
         printPosition.Y = 30;
-        e.Graphics.DrawString(StringLookup.ara(239761913), headerFont, brush, (PointF)printPosition);
+        e.Graphics.DrawString(StringLookup.ara(239761913), headerFont, brush, printPosition);
         printPosition.X += 250;
-        e.Graphics.DrawString(StringLookup.ara(239748467), headerFont, brush, (PointF)printPosition);
+        e.Graphics.DrawString(StringLookup.ara(239748467), headerFont, brush, printPosition);
         printPosition.X += 100;
-        e.Graphics.DrawString(StringLookup.ara(239744362), headerFont, brush, (PointF)printPosition);
+        e.Graphics.DrawString(StringLookup.ara(239744362), headerFont, brush, printPosition);
         printPosition.X += 100;
-        e.Graphics.DrawString(StringLookup.ara(239761786), headerFont, brush, (PointF)printPosition);
+        e.Graphics.DrawString(StringLookup.ara(239761786), headerFont, brush, printPosition);
         printPosition.X = 30;
         printPosition.Y = 60;
         // Prints one row per 25-unit step until the next row would start at or below pageBottom.
@@ -153,15 +153,15 @@ public sealed class ReportForm2 : Form
             else rowFont = boldFont;
 
 
-            e.Graphics.DrawString(recordsGrid.Rows[printRowIndex].Cells[2].Value.ToString(), rowFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(recordsGrid.Rows[printRowIndex].Cells[2].Value.ToString(), rowFont, brush, printPosition);
             printPosition.X += 250;
-            e.Graphics.DrawString(recordsGrid.Rows[printRowIndex].Cells[3].Value.ToString(), rowFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(recordsGrid.Rows[printRowIndex].Cells[3].Value.ToString(), rowFont, brush, printPosition);
             printPosition.X += 100;
-            e.Graphics.DrawString(recordsGrid.Rows[printRowIndex].Cells[4].Value.ToString(), rowFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(recordsGrid.Rows[printRowIndex].Cells[4].Value.ToString(), rowFont, brush, printPosition);
             printPosition.X += 100;
             // The last column prints FormattedValue, so it matches the grid's display formatting.
             // The other columns print the raw value's ToString.
-            e.Graphics.DrawString(recordsGrid.Rows[printRowIndex].Cells[6].FormattedValue.ToString(), rowFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(recordsGrid.Rows[printRowIndex].Cells[6].FormattedValue.ToString(), rowFont, brush, printPosition);
             printPosition.Y += 25;
             printPosition.X = 30;
             printRowIndex++;
@@ -172,47 +172,47 @@ public sealed class ReportForm2 : Form
         if (!e.HasMorePages)
         {
             printPosition.X = 50;
-            e.Graphics.DrawString(StringLookup.ara(239744315), regularFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(StringLookup.ara(239744315), regularFont, brush, printPosition);
             printPosition.Y = printPosition.Y + 25;
-            e.Graphics.DrawString(StringLookup.ara(239743740), regularFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(StringLookup.ara(239743740), regularFont, brush, printPosition);
             printPosition.X = 150;
             // Summary values are copied from the on-screen labels. CalculateTotals must run before
             // printing, or the summary prints blank.
-            e.Graphics.DrawString(salesDueValueLabel.Text, regularFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(salesDueValueLabel.Text, regularFont, brush, printPosition);
             printPosition.Y += 25;
             printPosition.X = 50;
-            e.Graphics.DrawString(StringLookup.ara(239743621), regularFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(StringLookup.ara(239743621), regularFont, brush, printPosition);
             printPosition.X = 150;
-            e.Graphics.DrawString(purchasesValueLabel.Text, regularFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(purchasesValueLabel.Text, regularFont, brush, printPosition);
             printPosition.Y += 25;
             printPosition.X = 50;
-            e.Graphics.DrawString(StringLookup.ara(239743672), regularFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(StringLookup.ara(239743672), regularFont, brush, printPosition);
             printPosition.X = 150;
-            e.Graphics.DrawString(purchaseDueValueLabel.Text, regularFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(purchaseDueValueLabel.Text, regularFont, brush, printPosition);
             printPosition.Y += 25;
             printPosition.X = 50;
-            e.Graphics.DrawString(StringLookup.ara(239743553), boldFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(StringLookup.ara(239743553), boldFont, brush, printPosition);
             printPosition.X = 150;
-            e.Graphics.DrawString(currentNetValueLabel.Text, boldFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(currentNetValueLabel.Text, boldFont, brush, printPosition);
 
 
             // Moves back up 50 units (two lines of 25) so the second summary column lines up beside
             // the second line of the first column.
             printPosition.Y -= 50;
             printPosition.X = 250;
-            e.Graphics.DrawString(StringLookup.ara(239743610), regularFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(StringLookup.ara(239743610), regularFont, brush, printPosition);
             printPosition.X = 350;
-            e.Graphics.DrawString(entriesValueLabel.Text, regularFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(entriesValueLabel.Text, regularFont, brush, printPosition);
             printPosition.Y += 25;
             printPosition.X = 250;
-            e.Graphics.DrawString(StringLookup.ara(239743515), regularFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(StringLookup.ara(239743515), regularFont, brush, printPosition);
             printPosition.X = 350;
-            e.Graphics.DrawString(salesValueLabel.Text, regularFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(salesValueLabel.Text, regularFont, brush, printPosition);
             printPosition.Y += 25;
             printPosition.X = 250;
-            e.Graphics.DrawString(StringLookup.ara(239743548), boldFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(StringLookup.ara(239743548), boldFont, brush, printPosition);
             printPosition.X = 350;
-            e.Graphics.DrawString(quickNetValueLabel.Text, boldFont, brush, (PointF)printPosition);
+            e.Graphics.DrawString(quickNetValueLabel.Text, boldFont, brush, printPosition);
         }
         regularFont.Dispose();
         boldFont.Dispose();
