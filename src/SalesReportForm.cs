@@ -93,27 +93,27 @@ public sealed class SalesReportForm : Form
 
 		// Starts at 0, so rows before the first recognised type add nothing. A row whose type is
 		// in neither list keeps the sign of the row before it.
-		int bakiyeEnum = 0;
+		int sign = 0;
 
-		foreach (DataGridViewRow rowEnum in this.faturaGridView.Rows)
+		foreach (DataGridViewRow row in this.faturaGridView.Rows)
 		{
-			if (rowEnum.Cells["faturaTur"].Value.ToString() == "TAHSİLAT" ||
-				rowEnum.Cells["faturaTur"].Value.ToString() == "ÖDEME")
+			if (row.Cells["faturaTur"].Value.ToString() == "TAHSİLAT" ||
+				row.Cells["faturaTur"].Value.ToString() == "ÖDEME")
 			{
-				bakiyeEnum = -1;
+				sign = -1;
 			}
 
-			if (rowEnum.Cells["faturaTur"].Value.ToString() == "ÖDEME LİSTESİ" ||
-				rowEnum.Cells["faturaTur"].Value.ToString() == "SATIŞ")
+			if (row.Cells["faturaTur"].Value.ToString() == "ÖDEME LİSTESİ" ||
+				row.Cells["faturaTur"].Value.ToString() == "SATIŞ")
 			{
-				bakiyeEnum = 1;
+				sign = 1;
 			}
 
 			// Sales and payment lists add quantity × price, collections and payments subtract it.
 			// Example: SATIŞ 2 × 50 = +100, then TAHSİLAT 1 × 30 = −30, so the balance is 70.
-			this.totalCiro += Convert.ToDouble(rowEnum.Cells["faturaMiktar"].Value) *
-				Convert.ToDouble(rowEnum.Cells["faturaFiyat"].Value) *
-				bakiyeEnum;
+			this.totalCiro += Convert.ToDouble(row.Cells["faturaMiktar"].Value) *
+				Convert.ToDouble(row.Cells["faturaFiyat"].Value) *
+				sign;
 		}
 
 		this.bilgiLabel.Text += "\r\n" + "Toplam bakiye: " + this.totalCiro.ToString() + " TL";
@@ -261,48 +261,48 @@ public sealed class SalesReportForm : Form
 	/// </summary>
 	private void printDocument_PrintPage(object o, PrintPageEventArgs e)
 	{
-		// kolonlari yerlestirmek için biraz daha pasý açýyoruz.
+		// kolonlari yerlestirmek için biraz daha pası açıyoruz.
 		Font FontTahomaS = new Font("Tahoma", 8, FontStyle.Regular);
 		Font FontTahomaN = new Font("Tahoma", 8, FontStyle.Bold);
 
 		// font tipi, boyu, ve stili
 		Font FontTahomaB = new Font("Tahoma", 10, FontStyle.Bold);
 
-		// fircanýn rengi
-		Brush per = Brushes.Black;
+		// fircanın rengi
+		Brush brush = Brushes.Black;
 
 		int sayfaSonu; // sayfa sonu degeri
 		sayfaSonu = e.MarginBounds.Bottom;
 
 		// kolonlar
 		printPosition.X = 30; printPosition.Y = 30;
-		e.Graphics.DrawString("Açıklama", FontTahomaB, per, printPosition);
+		e.Graphics.DrawString("Açıklama", FontTahomaB, brush, printPosition);
 
 		printPosition.X = printPosition.X + 200;
-		e.Graphics.DrawString("Tevo Ünvan", FontTahomaB, per, printPosition);
+		e.Graphics.DrawString("Tevo Ünvan", FontTahomaB, brush, printPosition);
 
 		printPosition.X = printPosition.X + 100;
-		e.Graphics.DrawString("Tarih", FontTahomaB, per, printPosition);
+		e.Graphics.DrawString("Tarih", FontTahomaB, brush, printPosition);
 
 		printPosition.X = printPosition.X + 100;
-		e.Graphics.DrawString("Miktar", FontTahomaB, per, printPosition);
+		e.Graphics.DrawString("Miktar", FontTahomaB, brush, printPosition);
 
 		printPosition.X = printPosition.X + 200;
-		e.Graphics.DrawString("Tutar", FontTahomaB, per, printPosition);
+		e.Graphics.DrawString("Tutar", FontTahomaB, brush, printPosition);
 
 		printPosition.X = printPosition.X + 80;
-		e.Graphics.DrawString("Kalan", FontTahomaB, per, printPosition);
+		e.Graphics.DrawString("Kalan", FontTahomaB, brush, printPosition);
 
 		printPosition.X = printPosition.X + 80;
-		e.Graphics.DrawString("Kar/Zarar", FontTahomaB, per, printPosition);
+		e.Graphics.DrawString("Kar/Zarar", FontTahomaB, brush, printPosition);
 
-		// baþlangýc yuz koordinati
+		// başlangıc yuz koordinati
 		printPosition.X = 30; printPosition.Y = 60;
 
-		// k preintPage (yazdirma sayfasý olayý)
+		// k preintPage (yazdirma sayfası olayı)
 		while (printPosition.Y < sayfaSonu && this.printRowIndex < this.faturaGridView.RowCount)
 		{
-			// normal yazi olayý
+			// normal yazi olayı
 			if (this.printFont != FontTahomaS)
 			{
 				// Rows alternate between regular and bold because printFont is kept between rows.
@@ -315,36 +315,36 @@ public sealed class SalesReportForm : Form
 			}
 
 			// datagridview
-			e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[1].Value.ToString(), this.printFont, per, printPosition);
+			e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[1].Value.ToString(), this.printFont, brush, printPosition);
 
-			// x le fatura uzunluluðu kadar uzaklaþma ve y haric diðer kolonlarýn yerleþimi iyi olsun diye alýyoruz.
+			// x le fatura uzunluluğu kadar uzaklaşma ve y haric diğer kolonların yerleşimi iyi olsun diye alıyoruz.
 			printPosition.X = printPosition.X + 250;
-			e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[2].Value.ToString(), this.printFont, per, printPosition);
+			e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[2].Value.ToString(), this.printFont, brush, printPosition);
 
 			printPosition.X = printPosition.X + 80;
-			e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[3].Value.ToString(), this.printFont, per, printPosition);
+			e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[3].Value.ToString(), this.printFont, brush, printPosition);
 
 			// miktar
 			printPosition.X = printPosition.X + 80;
-			e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[4].FormattedValue.ToString(), this.printFont, per, printPosition);
+			e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[4].FormattedValue.ToString(), this.printFont, brush, printPosition);
 
 			printPosition.X = printPosition.X + 200;
-			e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[5].FormattedValue.ToString(), this.printFont, per, printPosition);
+			e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[5].FormattedValue.ToString(), this.printFont, brush, printPosition);
 
 			// Columns 6 and 7 exist only after the profit columns have been added. Without them
 			// the exception is swallowed and the row ends at column 5.
 			try
 			{
 				printPosition.X = printPosition.X + 80;
-				e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[6].FormattedValue.ToString(), this.printFont, per, printPosition);
+				e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[6].FormattedValue.ToString(), this.printFont, brush, printPosition);
 
 				printPosition.X = printPosition.X + 80;
-				e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[7].FormattedValue.ToString(), this.printFont, per, printPosition);
+				e.Graphics.DrawString(this.faturaGridView.Rows[this.printRowIndex].Cells[7].FormattedValue.ToString(), this.printFont, brush, printPosition);
 			}
 
 			catch { }
 
-			// printpage iþlemleri
+			// printpage işlemleri
 			printPosition.Y = printPosition.Y + 25;
 			printPosition.X = 30;
 
@@ -358,14 +358,14 @@ public sealed class SalesReportForm : Form
 		{
 			printPosition.X = 50;
 			// bilgi
-			e.Graphics.DrawString("Bilgi", FontTahomaS, per, printPosition);
+			e.Graphics.DrawString("Bilgi", FontTahomaS, brush, printPosition);
 
 			printPosition.Y = printPosition.Y + 25;
-			e.Graphics.DrawString(this.bilgiLabel.Text, FontTahomaB, per, printPosition);
+			e.Graphics.DrawString(this.bilgiLabel.Text, FontTahomaB, brush, printPosition);
 
 			// toplam bakiye
 			printPosition.Y = printPosition.Y + 25;
-			e.Graphics.DrawString("Ödemesiz Bakiye: " + this.acikLabel.Text, FontTahomaN, per, printPosition);
+			e.Graphics.DrawString("Ödemesiz Bakiye: " + this.acikLabel.Text, FontTahomaN, brush, printPosition);
 		}
 
 		FontTahomaS.Dispose();
