@@ -281,42 +281,42 @@ public sealed class RecordSearchForm : Form
 
     private void SearchButton_Click(object sender, EventArgs e)
     {
-        string q;
+        string query;
         // Compared by exact text against the combo's own items; any other typed text falls through
         // to the title search.
         if (searchFieldComboBox.Text == "Sayı ile")
         {
             if (unitComboBox.Text != "Tümü")
-                q = "select * from ViewCari where CAR_HesapNo LIKE ? AND CAR_Birim = ?";
+                query = "select * from ViewCari where CAR_HesapNo LIKE ? AND CAR_Birim = ?";
             else
-                q = "select * from ViewCari where CAR_HesapNo LIKE ? ORDER BY CAR_HesapNo DESC";
+                query = "select * from ViewCari where CAR_HesapNo LIKE ? ORDER BY CAR_HesapNo DESC";
 
 
         }
         else if (unitComboBox.Text != "Tümü")
-            q = "select * from ViewCari where CAR_Unvan LIKE ? AND CAR_Birim = ?";
+            query = "select * from ViewCari where CAR_Unvan LIKE ? AND CAR_Birim = ?";
         else
-            q = "select * from ViewCari where CAR_Unvan LIKE ? ORDER BY CAR_HesapNo DESC";
+            query = "select * from ViewCari where CAR_Unvan LIKE ? ORDER BY CAR_HesapNo DESC";
 
-        OleDbDataAdapter car = new OleDbDataAdapter(q, mainForm.Connection);
+        OleDbDataAdapter adapter = new OleDbDataAdapter(query, mainForm.Connection);
         // The pattern wraps the text in % on both sides, so an empty box matches every row and
         // "12" matches any value containing 12.
-        car.SelectCommand.Parameters.AddWithValue("@pattern", "%" + searchTextBox.Text + "%");
+        adapter.SelectCommand.Parameters.AddWithValue("@pattern", "%" + searchTextBox.Text + "%");
         // The unit parameter is added only when the query has a second placeholder; OLE DB binds ?
         // by order, so pattern must come first.
         if (unitComboBox.Text != "Tümü")
-            car.SelectCommand.Parameters.AddWithValue("@unit", unitComboBox.Text);
-        DataSet carim = new DataSet();
+            adapter.SelectCommand.Parameters.AddWithValue("@unit", unitComboBox.Text);
+        DataSet dataSet = new DataSet();
         // The shared connection is opened only if closed and closed again after the fill, so the
         // form leaves it as it found it only when it started closed.
         if (mainForm.Connection.State == ConnectionState.Closed)
             mainForm.Connection.Open();
-        car.Fill(carim);
+        adapter.Fill(dataSet);
         if (mainForm.Connection.State == ConnectionState.Open)
             mainForm.Connection.Close();
         // Column indexes assume ViewCari's column order; column 11 is hidden but still read as the
         // record number by edit and quick payment.
-        resultsGrid.DataSource = carim.Tables[0];
+        resultsGrid.DataSource = dataSet.Tables[0];
         resultsGrid.Columns[0].HeaderText = "Hesap No";
         resultsGrid.Columns[1].HeaderText = "Cari Ünvan";
         resultsGrid.Columns[1].Width = 220;
@@ -335,13 +335,13 @@ public sealed class RecordSearchForm : Form
     private void ActiveAccountsButton_Click(object sender, EventArgs e)
     {
         // Lists every account regardless of the search box and unit filter.
-        string q = "SELECT * from ViewCari";
-        OleDbDataAdapter car = new OleDbDataAdapter(q, mainForm.Connection);
-        DataSet carim = new DataSet();
-        car.Fill(carim);
+        string query = "SELECT * from ViewCari";
+        OleDbDataAdapter adapter = new OleDbDataAdapter(query, mainForm.Connection);
+        DataSet dataSet = new DataSet();
+        adapter.Fill(dataSet);
         if (mainForm.Connection.State == ConnectionState.Open)
             mainForm.Connection.Close();
-        resultsGrid.DataSource = carim.Tables[0];
+        resultsGrid.DataSource = dataSet.Tables[0];
         resultsGrid.Columns[0].HeaderText = "Hesap No";
         resultsGrid.Columns[1].HeaderText = "Cari Ünvan";
         resultsGrid.Columns[2].HeaderText = "Telefon";
@@ -362,12 +362,12 @@ public sealed class RecordSearchForm : Form
         // choosing a listed unit makes "Tümü" unreachable from the list.
         unitComboBox.Items.Clear();
         searchFieldComboBox.Text = "Sayı ile";
-        string q = "Select * from ViewCariBirim";
+        string query = "Select * from ViewCariBirim";
         System.Data.OleDb.OleDbDataReader dataReader;
         if (mainForm.Connection.State == ConnectionState.Closed)
             mainForm.Connection.Open();
         this.command.Connection = mainForm.Connection;
-        this.command.CommandText = q;
+        this.command.CommandText = query;
         dataReader = this.command.ExecuteReader();
         while (dataReader.Read())
         {
@@ -459,9 +459,9 @@ public sealed class RecordSearchForm : Form
         if (resultsGrid.CurrentRow == null)
             return;
         // Cell 11 holds the record number.
-        int mno = Convert.ToInt32(resultsGrid.CurrentRow.Cells[11].Value);
-        RecordForm2 aru = new RecordForm2(mno);
-        aru.Show();
+        int recordNumber = Convert.ToInt32(resultsGrid.CurrentRow.Cells[11].Value);
+        RecordForm2 recordForm = new RecordForm2(recordNumber);
+        recordForm.Show();
     }
 
     private void DeleteMenuItem_Click(object sender, EventArgs e)
@@ -472,12 +472,12 @@ public sealed class RecordSearchForm : Form
         SelectedCode = resultsGrid.CurrentRow.Cells[1].Value.ToString();
         if (System.Windows.Forms.MessageBox.Show(SelectedCode + " Kaydını Silmek Üzeresiniz, Emin misiniz?", "UYARI !!", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
         {
-            string q = "DELETE * FROM TblCari WHERE CAR_ID = ?";
-            OleDbCommand flani = new OleDbCommand(q, mainForm.Connection);
-            flani.Parameters.AddWithValue("@id", resultsGrid.CurrentRow.Cells[11].Value);
+            string query = "DELETE * FROM TblCari WHERE CAR_ID = ?";
+            OleDbCommand deleteCommand = new OleDbCommand(query, mainForm.Connection);
+            deleteCommand.Parameters.AddWithValue("@id", resultsGrid.CurrentRow.Cells[11].Value);
             if (mainForm.Connection.State == ConnectionState.Closed)
                 mainForm.Connection.Open();
-            flani.ExecuteNonQuery();
+            deleteCommand.ExecuteNonQuery();
             if (mainForm.Connection.State == ConnectionState.Open)
                 mainForm.Connection.Close();
             System.Windows.Forms.MessageBox.Show("Kayıt Silindi.");
@@ -488,17 +488,17 @@ public sealed class RecordSearchForm : Form
     {
         if (resultsGrid.CurrentRow == null)
             return;
-        int mno = Convert.ToInt32(resultsGrid.CurrentRow.Cells[11].Value);
-        DetailsForm bir = new DetailsForm(mno);
-        bir.Show();
+        int recordNumber = Convert.ToInt32(resultsGrid.CurrentRow.Cells[11].Value);
+        DetailsForm detailsForm = new DetailsForm(recordNumber);
+        detailsForm.Show();
     }
 
     private void AddExpenseButton_Click(object sender, EventArgs e)
     {
         // -1 opens the record form for a new entry; shown modally so the search window waits for
         // it.
-        RecordForm2 bir = new RecordForm2(-1);
-        bir.ShowDialog();
+        RecordForm2 recordForm = new RecordForm2(-1);
+        recordForm.ShowDialog();
     }
 
     private void PrintButton_Click(object sender, EventArgs e)
@@ -514,20 +514,20 @@ public sealed class RecordSearchForm : Form
 
     private void PrintDocument_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
     {
-        System.Drawing.Font tahoma = new System.Drawing.Font("Times New Roman", 8, System.Drawing.FontStyle.Regular);
-        System.Drawing.Font tahomabold = new System.Drawing.Font("Times New Roman", 8, System.Drawing.FontStyle.Bold);
-        System.Drawing.Font tahomabold1 = new System.Drawing.Font("Times New Roman", 10, System.Drawing.FontStyle.Bold);
+        System.Drawing.Font regularFont = new System.Drawing.Font("Times New Roman", 8, System.Drawing.FontStyle.Regular);
+        System.Drawing.Font boldFont = new System.Drawing.Font("Times New Roman", 8, System.Drawing.FontStyle.Bold);
+        System.Drawing.Font headerFont = new System.Drawing.Font("Times New Roman", 10, System.Drawing.FontStyle.Bold);
         System.Drawing.Brush brush = System.Drawing.Brushes.Black;
         int pageHeight = e.MarginBounds.Bottom;
         this.printPosition.X = 30;
         this.printPosition.Y = 30;
-        e.Graphics.DrawString("Hesap No", tahomabold1, brush, this.printPosition);
+        e.Graphics.DrawString("Hesap No", headerFont, brush, this.printPosition);
         this.printPosition.X = this.printPosition.X + 100;
-        e.Graphics.DrawString("Sayı ile", tahomabold1, brush, this.printPosition);
+        e.Graphics.DrawString("Sayı ile", headerFont, brush, this.printPosition);
         this.printPosition.X = this.printPosition.X + 200;
-        e.Graphics.DrawString("Telefon", tahomabold1, brush, this.printPosition);
+        e.Graphics.DrawString("Telefon", headerFont, brush, this.printPosition);
         this.printPosition.X = this.printPosition.X + 70;
-        e.Graphics.DrawString("Birim", tahomabold1, brush, this.printPosition);
+        e.Graphics.DrawString("Birim", headerFont, brush, this.printPosition);
         this.printPosition.X = 30;
         this.printPosition.Y = 60;
         // Stops at the page bottom or the last row; printRowIndex persists across PrintPage calls
@@ -536,10 +536,10 @@ public sealed class RecordSearchForm : Form
         {
             // Alternates regular and bold per row; printFont carries over between pages, so the
             // first row of a page continues the pattern.
-            if (this.printFont == tahoma)
-            { this.printFont = tahomabold; }
+            if (this.printFont == regularFont)
+            { this.printFont = boldFont; }
             else
-            { this.printFont = tahoma; }
+            { this.printFont = regularFont; }
             e.Graphics.DrawString(resultsGrid.Rows[this.printRowIndex].Cells[0].Value.ToString(),
             this.printFont, brush, this.printPosition);
             this.printPosition.X = this.printPosition.X + 100;
@@ -557,9 +557,9 @@ public sealed class RecordSearchForm : Form
         }
         // A new page is asked for only while rows are left.
         e.HasMorePages = this.printRowIndex < resultsGrid.RowCount;
-        tahoma.Dispose();
-        tahomabold.Dispose();
-        tahomabold1.Dispose();
+        regularFont.Dispose();
+        boldFont.Dispose();
+        headerFont.Dispose();
     }
 
 
