@@ -430,7 +430,7 @@ public sealed class RecordSearchForm : Form
 
     private void ResultsGrid_KeyPress(object sender, KeyPressEventArgs e)
     {
-        if (e.KeyChar == 13)
+        if (e.KeyChar == (char)Keys.Enter)
         {
             try
             {
